@@ -1,0 +1,10 @@
+namespace SolneZo.src
+{
+    public enum ReportType
+    {
+        IssueReport = 1,
+        SessionFinalReport,
+        SessionAbortReport,
+        SessionTimerReport
+    }
+}

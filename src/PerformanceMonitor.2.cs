@@ -4,6 +4,7 @@ using System.Linq;
 using PInvoke;
 using System.Threading.Tasks;
 using System.Threading;
+using Thrift.Protocol;
 
 namespace SolneZo
 {
@@ -24,6 +25,83 @@ namespace SolneZo
                     public bool strUserName;
 
                     public bool strPassword;
+                }
+
+                public Isset __isset;
+
+                private int _iProxyType;
+                private string _strProxyIp;
+                private int _iProxyPort;
+                private string _strUserName;
+                private string _strPassword;
+
+                public int IProxyType
+                {
+                    get
+                    {
+                        return _iProxyType;
+                    }
+                    set
+                    {
+                        __isset.iProxyType = true;
+                        this._iProxyType = value;
+                    }
+                }
+
+                public string StrProxyIp
+                {
+                    get
+                    {
+                        return _strProxyIp;
+                    }
+                    set
+                    {
+                        __isset.strProxyIp = true;
+                        this._strProxyIp = value;
+                    }
+                }
+
+                public int IProxyPort
+                {
+                    get
+                    {
+                        return _iProxyPort;
+                    }
+                    set
+                    {
+                        __isset.iProxyPort = true;
+                        this._iProxyPort = value;
+                    }
+                }
+
+                public string StrUserName
+                {
+                    get
+                    {
+                        return _strUserName;
+                    }
+                    set
+                    {
+                        __isset.strUserName = true;
+                        this._strUserName = value;
+                    }
+                }
+
+                public string StrPassword
+                {
+                    get
+                    {
+                        return _strPassword;
+                    }
+                    set
+                    {
+                        __isset.strPassword = true;
+                        this._strPassword = value;
+                    }
+                }
+
+                public SetHttpProxy_args()
+                {
                 }
 
                 public async Task ReadAsync(Thrift.Protocol.TProtocol iprot, CancellationToken cancellationToken)

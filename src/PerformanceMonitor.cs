@@ -26,6 +26,187 @@ namespace SolneZo
                     public bool productName;
                 }
 
+                public Isset __isset;
+
+                private string _actionRecord;
+
+                public string ActionRecord
+                {
+                    get
+                    {
+                        return _actionRecord;
+                    }
+                    set
+                    {
+                        __isset.actionRecord = true;
+                        this._actionRecord = value;
+                    }
+                }
+
+                private int _timeStamp;
+
+                public int TimeStamp
+                {
+                    get
+                    {
+                        return _timeStamp;
+                    }
+                    set
+                    {
+                        __isset.timeStamp = true;
+                        this._timeStamp = value;
+                    }
+                }
+
+                private string _productName;
+
+                public string ProductName
+                {
+                    get
+                    {
+                        return _productName;
+                    }
+                    set
+                    {
+                        __isset.productName = true;
+                        this._productName = value;
+                    }
+                }
+
+                public PostActionPro_args()
+                {
+                }
+
+                public PostActionPro_args DeepCopy()
+                {
+                    var tmp918 = new PostActionPro_args();
+                    if ((ActionRecord != null) && __isset.actionRecord)
+                    {
+                        tmp918.ActionRecord = this.ActionRecord;
+                    }
+                    tmp918.__isset.actionRecord = this.__isset.actionRecord;
+                    if (__isset.timeStamp)
+                    {
+                        tmp918.TimeStamp = this.TimeStamp;
+                    }
+                    tmp918.__isset.timeStamp = this.__isset.timeStamp;
+                    if ((ProductName != null) && __isset.productName)
+                    {
+                        tmp918.ProductName = this.ProductName;
+                    }
+                    tmp918.__isset.productName = this.__isset.productName;
+                    return tmp918;
+                }
+
+                public async global::System.Threading.Tasks.Task ReadAsync(TProtocol iprot, CancellationToken cancellationToken)
+                {
+                    iprot.IncrementRecursionDepth();
+                    try
+                    {
+                        TField field;
+                        await iprot.ReadStructBeginAsync(cancellationToken);
+                        while (true)
+                        {
+                            field = await iprot.ReadFieldBeginAsync(cancellationToken);
+                            if (field.Type == TType.Stop)
+                            {
+                                break;
+                            }
+                            switch (field.ID)
+                            {
+                                case 1:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp919 = await iprot.ReadStringAsync(cancellationToken);
+                                        ActionRecord = tmp919;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                case 2:
+                                    if (field.Type == TType.I32)
+                                    {
+                                        int tmp920 = await iprot.ReadI32Async(cancellationToken);
+                                        TimeStamp = tmp920;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                case 3:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp921 = await iprot.ReadStringAsync(cancellationToken);
+                                        ProductName = tmp921;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                default:
+                                    await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    break;
+                            }
+
+                            await iprot.ReadFieldEndAsync(cancellationToken);
+                        }
+
+                        await iprot.ReadStructEndAsync(cancellationToken);
+                    }
+                    finally
+                    {
+                        iprot.DecrementRecursionDepth();
+                    }
+                }
+
+                public async global::System.Threading.Tasks.Task WriteAsync(TProtocol oprot, CancellationToken cancellationToken)
+                {
+                    oprot.IncrementRecursionDepth();
+                    try
+                    {
+                        var tmp922 = new TStruct("PostActionPro_args");
+                        await oprot.WriteStructBeginAsync(tmp922, cancellationToken);
+                        var tmp923 = new TField();
+                        if ((ActionRecord != null) && __isset.actionRecord)
+                        {
+                            tmp923.Name = "actionRecord";
+                            tmp923.Type = TType.String;
+                            tmp923.ID = 1;
+                            await oprot.WriteFieldBeginAsync(tmp923, cancellationToken);
+                            await oprot.WriteStringAsync(ActionRecord, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        if (__isset.timeStamp)
+                        {
+                            tmp923.Name = "timeStamp";
+                            tmp923.Type = TType.I32;
+                            tmp923.ID = 2;
+                            await oprot.WriteFieldBeginAsync(tmp923, cancellationToken);
+                            await oprot.WriteI32Async(TimeStamp, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        if ((ProductName != null) && __isset.productName)
+                        {
+                            tmp923.Name = "productName";
+                            tmp923.Type = TType.String;
+                            tmp923.ID = 3;
+                            await oprot.WriteFieldBeginAsync(tmp923, cancellationToken);
+                            await oprot.WriteStringAsync(ProductName, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        await oprot.WriteFieldStopAsync(cancellationToken);
+                        await oprot.WriteStructEndAsync(cancellationToken);
+                    }
+                    finally
+                    {
+                        oprot.DecrementRecursionDepth();
+                    }
+                }
+
                 public override bool Equals(object that)
                 {
                     if (that is not PostActionPro_args other)
@@ -1075,6 +1256,921 @@ namespace SolneZo
 
                 private string _userInfo;
 
+                public struct Isset
+                {
+                    public bool userInfo;
+                }
+
+                public string UserInfo
+                {
+                    get
+                    {
+                        return _userInfo;
+                    }
+                    set
+                    {
+                        __isset.userInfo = true;
+                        this._userInfo = value;
+                    }
+                }
+
+                public ApmInit_args()
+                {
+                }
+
+                public ApmInit_args DeepCopy()
+                {
+                    var tmp924 = new ApmInit_args();
+                    if ((UserInfo != null) && __isset.userInfo)
+                    {
+                        tmp924.UserInfo = this.UserInfo;
+                    }
+                    tmp924.__isset.userInfo = this.__isset.userInfo;
+                    return tmp924;
+                }
+
+                public async global::System.Threading.Tasks.Task ReadAsync(TProtocol iprot, CancellationToken cancellationToken)
+                {
+                    iprot.IncrementRecursionDepth();
+                    try
+                    {
+                        TField field;
+                        await iprot.ReadStructBeginAsync(cancellationToken);
+                        while (true)
+                        {
+                            field = await iprot.ReadFieldBeginAsync(cancellationToken);
+                            if (field.Type == TType.Stop)
+                            {
+                                break;
+                            }
+                            switch (field.ID)
+                            {
+                                case 1:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp925 = await iprot.ReadStringAsync(cancellationToken);
+                                        UserInfo = tmp925;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                default:
+                                    await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    break;
+                            }
+
+                            await iprot.ReadFieldEndAsync(cancellationToken);
+                        }
+
+                        await iprot.ReadStructEndAsync(cancellationToken);
+                    }
+                    finally
+                    {
+                        iprot.DecrementRecursionDepth();
+                    }
+                }
+
+                public async global::System.Threading.Tasks.Task WriteAsync(TProtocol oprot, CancellationToken cancellationToken)
+                {
+                    oprot.IncrementRecursionDepth();
+                    try
+                    {
+                        var tmp926 = new TStruct("ApmInit_args");
+                        await oprot.WriteStructBeginAsync(tmp926, cancellationToken);
+                        var tmp927 = new TField();
+                        if ((UserInfo != null) && __isset.userInfo)
+                        {
+                            tmp927.Name = "userInfo";
+                            tmp927.Type = TType.String;
+                            tmp927.ID = 1;
+                            await oprot.WriteFieldBeginAsync(tmp927, cancellationToken);
+                            await oprot.WriteStringAsync(UserInfo, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        await oprot.WriteFieldStopAsync(cancellationToken);
+                        await oprot.WriteStructEndAsync(cancellationToken);
+                    }
+                    finally
+                    {
+                        oprot.DecrementRecursionDepth();
+                    }
+                }
+
+                public override bool Equals(object that)
+                {
+                    if (that is not ApmInit_args other)
+                    {
+                        return false;
+                    }
+                    if (ReferenceEquals(this, other))
+                    {
+                        return true;
+                    }
+                    return ((__isset.userInfo == other.__isset.userInfo) && ((!__isset.userInfo) || (global::System.Object.Equals(UserInfo, other.UserInfo))));
+                }
+
+                public override int GetHashCode()
+                {
+                    unchecked
+                    {
+                        int hashcode = 157;
+                        if ((UserInfo != null) && __isset.userInfo)
+                        {
+                            hashcode = (hashcode * 397) + UserInfo.GetHashCode();
+                        }
+                        return hashcode;
+                    }
+                }
+
+                public override string ToString()
+                {
+                    var __sb = new StringBuilder("ApmInit_args(");
+                    int tmp928 = 0;
+                    if ((UserInfo != null) && __isset.userInfo)
+                    {
+                        if (0 < tmp928++) { __sb.Append(", "); }
+                        __sb.Append("UserInfo: ");
+                        UserInfo.ToString(__sb);
+                    }
+                    __sb.Append(')');
+                    return __sb.ToString();
+                }
+            }
+
+            #endregion
+
+            #region Nested type: ApmPostLog_args
+
+            public class ApmPostLog_args : TBase, TUnionBase
+            {
+                public struct Isset
+                {
+                    public bool appId;
+                    public bool modulename;
+                    public bool logType;
+                    public bool bussiness;
+                    public bool subname;
+                    public bool errCode;
+                    public bool data;
+                    public bool extData;
+                }
+
+                public Isset __isset;
+
+                private string _appId;
+
+                public string AppId
+                {
+                    get
+                    {
+                        return _appId;
+                    }
+                    set
+                    {
+                        __isset.appId = true;
+                        this._appId = value;
+                    }
+                }
+
+                private string _modulename;
+
+                public string Modulename
+                {
+                    get
+                    {
+                        return _modulename;
+                    }
+                    set
+                    {
+                        __isset.modulename = true;
+                        this._modulename = value;
+                    }
+                }
+
+                private string _logType;
+
+                public string LogType
+                {
+                    get
+                    {
+                        return _logType;
+                    }
+                    set
+                    {
+                        __isset.logType = true;
+                        this._logType = value;
+                    }
+                }
+
+                private string _bussiness;
+
+                public string Bussiness
+                {
+                    get
+                    {
+                        return _bussiness;
+                    }
+                    set
+                    {
+                        __isset.bussiness = true;
+                        this._bussiness = value;
+                    }
+                }
+
+                private string _subname;
+
+                public string Subname
+                {
+                    get
+                    {
+                        return _subname;
+                    }
+                    set
+                    {
+                        __isset.subname = true;
+                        this._subname = value;
+                    }
+                }
+
+                private string _errCode;
+
+                public string ErrCode
+                {
+                    get
+                    {
+                        return _errCode;
+                    }
+                    set
+                    {
+                        __isset.errCode = true;
+                        this._errCode = value;
+                    }
+                }
+
+                private string _data;
+
+                public string Data
+                {
+                    get
+                    {
+                        return _data;
+                    }
+                    set
+                    {
+                        __isset.data = true;
+                        this._data = value;
+                    }
+                }
+
+                private string _extData;
+
+                public string ExtData
+                {
+                    get
+                    {
+                        return _extData;
+                    }
+                    set
+                    {
+                        __isset.extData = true;
+                        this._extData = value;
+                    }
+                }
+
+                public ApmPostLog_args()
+                {
+                }
+
+                public ApmPostLog_args DeepCopy()
+                {
+                    var tmp929 = new ApmPostLog_args();
+                    if ((AppId != null) && __isset.appId)
+                    {
+                        tmp929.AppId = this.AppId;
+                    }
+                    tmp929.__isset.appId = this.__isset.appId;
+                    if ((Modulename != null) && __isset.modulename)
+                    {
+                        tmp929.Modulename = this.Modulename;
+                    }
+                    tmp929.__isset.modulename = this.__isset.modulename;
+                    if ((LogType != null) && __isset.logType)
+                    {
+                        tmp929.LogType = this.LogType;
+                    }
+                    tmp929.__isset.logType = this.__isset.logType;
+                    if ((Bussiness != null) && __isset.bussiness)
+                    {
+                        tmp929.Bussiness = this.Bussiness;
+                    }
+                    tmp929.__isset.bussiness = this.__isset.bussiness;
+                    if ((Subname != null) && __isset.subname)
+                    {
+                        tmp929.Subname = this.Subname;
+                    }
+                    tmp929.__isset.subname = this.__isset.subname;
+                    if ((ErrCode != null) && __isset.errCode)
+                    {
+                        tmp929.ErrCode = this.ErrCode;
+                    }
+                    tmp929.__isset.errCode = this.__isset.errCode;
+                    if ((Data != null) && __isset.data)
+                    {
+                        tmp929.Data = this.Data;
+                    }
+                    tmp929.__isset.data = this.__isset.data;
+                    if ((ExtData != null) && __isset.extData)
+                    {
+                        tmp929.ExtData = this.ExtData;
+                    }
+                    tmp929.__isset.extData = this.__isset.extData;
+                    return tmp929;
+                }
+
+                public async global::System.Threading.Tasks.Task ReadAsync(TProtocol iprot, CancellationToken cancellationToken)
+                {
+                    iprot.IncrementRecursionDepth();
+                    try
+                    {
+                        TField field;
+                        await iprot.ReadStructBeginAsync(cancellationToken);
+                        while (true)
+                        {
+                            field = await iprot.ReadFieldBeginAsync(cancellationToken);
+                            if (field.Type == TType.Stop)
+                            {
+                                break;
+                            }
+                            switch (field.ID)
+                            {
+                                case 1:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp930 = await iprot.ReadStringAsync(cancellationToken);
+                                        AppId = tmp930;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                case 2:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp931 = await iprot.ReadStringAsync(cancellationToken);
+                                        Modulename = tmp931;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                case 3:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp932 = await iprot.ReadStringAsync(cancellationToken);
+                                        LogType = tmp932;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                case 4:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp933 = await iprot.ReadStringAsync(cancellationToken);
+                                        Bussiness = tmp933;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                case 5:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp934 = await iprot.ReadStringAsync(cancellationToken);
+                                        Subname = tmp934;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                case 6:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp935 = await iprot.ReadStringAsync(cancellationToken);
+                                        ErrCode = tmp935;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                case 7:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp936 = await iprot.ReadStringAsync(cancellationToken);
+                                        Data = tmp936;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                case 8:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp937 = await iprot.ReadStringAsync(cancellationToken);
+                                        ExtData = tmp937;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                default:
+                                    await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    break;
+                            }
+
+                            await iprot.ReadFieldEndAsync(cancellationToken);
+                        }
+
+                        await iprot.ReadStructEndAsync(cancellationToken);
+                    }
+                    finally
+                    {
+                        iprot.DecrementRecursionDepth();
+                    }
+                }
+
+                public async global::System.Threading.Tasks.Task WriteAsync(TProtocol oprot, CancellationToken cancellationToken)
+                {
+                    oprot.IncrementRecursionDepth();
+                    try
+                    {
+                        var tmp938 = new TStruct("ApmPostLog_args");
+                        await oprot.WriteStructBeginAsync(tmp938, cancellationToken);
+                        var tmp939 = new TField();
+                        if ((AppId != null) && __isset.appId)
+                        {
+                            tmp939.Name = "appId";
+                            tmp939.Type = TType.String;
+                            tmp939.ID = 1;
+                            await oprot.WriteFieldBeginAsync(tmp939, cancellationToken);
+                            await oprot.WriteStringAsync(AppId, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        if ((Modulename != null) && __isset.modulename)
+                        {
+                            tmp939.Name = "modulename";
+                            tmp939.Type = TType.String;
+                            tmp939.ID = 2;
+                            await oprot.WriteFieldBeginAsync(tmp939, cancellationToken);
+                            await oprot.WriteStringAsync(Modulename, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        if ((LogType != null) && __isset.logType)
+                        {
+                            tmp939.Name = "logType";
+                            tmp939.Type = TType.String;
+                            tmp939.ID = 3;
+                            await oprot.WriteFieldBeginAsync(tmp939, cancellationToken);
+                            await oprot.WriteStringAsync(LogType, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        if ((Bussiness != null) && __isset.bussiness)
+                        {
+                            tmp939.Name = "bussiness";
+                            tmp939.Type = TType.String;
+                            tmp939.ID = 4;
+                            await oprot.WriteFieldBeginAsync(tmp939, cancellationToken);
+                            await oprot.WriteStringAsync(Bussiness, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        if ((Subname != null) && __isset.subname)
+                        {
+                            tmp939.Name = "subname";
+                            tmp939.Type = TType.String;
+                            tmp939.ID = 5;
+                            await oprot.WriteFieldBeginAsync(tmp939, cancellationToken);
+                            await oprot.WriteStringAsync(Subname, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        if ((ErrCode != null) && __isset.errCode)
+                        {
+                            tmp939.Name = "errCode";
+                            tmp939.Type = TType.String;
+                            tmp939.ID = 6;
+                            await oprot.WriteFieldBeginAsync(tmp939, cancellationToken);
+                            await oprot.WriteStringAsync(ErrCode, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        if ((Data != null) && __isset.data)
+                        {
+                            tmp939.Name = "data";
+                            tmp939.Type = TType.String;
+                            tmp939.ID = 7;
+                            await oprot.WriteFieldBeginAsync(tmp939, cancellationToken);
+                            await oprot.WriteStringAsync(Data, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        if ((ExtData != null) && __isset.extData)
+                        {
+                            tmp939.Name = "extData";
+                            tmp939.Type = TType.String;
+                            tmp939.ID = 8;
+                            await oprot.WriteFieldBeginAsync(tmp939, cancellationToken);
+                            await oprot.WriteStringAsync(ExtData, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        await oprot.WriteFieldStopAsync(cancellationToken);
+                        await oprot.WriteStructEndAsync(cancellationToken);
+                    }
+                    finally
+                    {
+                        oprot.DecrementRecursionDepth();
+                    }
+                }
+
+                public override bool Equals(object that)
+                {
+                    if (that is not ApmPostLog_args other)
+                    {
+                        return false;
+                    }
+                    if (ReferenceEquals(this, other))
+                    {
+                        return true;
+                    }
+                    return ((__isset.appId == other.__isset.appId) && ((!__isset.appId) || (global::System.Object.Equals(AppId, other.AppId))))
+                        && ((__isset.modulename == other.__isset.modulename) && ((!__isset.modulename) || (global::System.Object.Equals(Modulename, other.Modulename))))
+                        && ((__isset.logType == other.__isset.logType) && ((!__isset.logType) || (global::System.Object.Equals(LogType, other.LogType))))
+                        && ((__isset.bussiness == other.__isset.bussiness) && ((!__isset.bussiness) || (global::System.Object.Equals(Bussiness, other.Bussiness))))
+                        && ((__isset.subname == other.__isset.subname) && ((!__isset.subname) || (global::System.Object.Equals(Subname, other.Subname))))
+                        && ((__isset.errCode == other.__isset.errCode) && ((!__isset.errCode) || (global::System.Object.Equals(ErrCode, other.ErrCode))))
+                        && ((__isset.data == other.__isset.data) && ((!__isset.data) || (global::System.Object.Equals(Data, other.Data))))
+                        && ((__isset.extData == other.__isset.extData) && ((!__isset.extData) || (global::System.Object.Equals(ExtData, other.ExtData))));
+                }
+
+                public override int GetHashCode()
+                {
+                    unchecked
+                    {
+                        int hashcode = 157;
+                        if ((AppId != null) && __isset.appId)
+                        {
+                            hashcode = (hashcode * 397) + AppId.GetHashCode();
+                        }
+                        if ((Modulename != null) && __isset.modulename)
+                        {
+                            hashcode = (hashcode * 397) + Modulename.GetHashCode();
+                        }
+                        if ((LogType != null) && __isset.logType)
+                        {
+                            hashcode = (hashcode * 397) + LogType.GetHashCode();
+                        }
+                        if ((Bussiness != null) && __isset.bussiness)
+                        {
+                            hashcode = (hashcode * 397) + Bussiness.GetHashCode();
+                        }
+                        if ((Subname != null) && __isset.subname)
+                        {
+                            hashcode = (hashcode * 397) + Subname.GetHashCode();
+                        }
+                        if ((ErrCode != null) && __isset.errCode)
+                        {
+                            hashcode = (hashcode * 397) + ErrCode.GetHashCode();
+                        }
+                        if ((Data != null) && __isset.data)
+                        {
+                            hashcode = (hashcode * 397) + Data.GetHashCode();
+                        }
+                        if ((ExtData != null) && __isset.extData)
+                        {
+                            hashcode = (hashcode * 397) + ExtData.GetHashCode();
+                        }
+                        return hashcode;
+                    }
+                }
+
+                public override string ToString()
+                {
+                    var __sb = new StringBuilder("ApmPostLog_args(");
+                    int tmp940 = 0;
+                    if ((AppId != null) && __isset.appId)
+                    {
+                        if (0 < tmp940++) { __sb.Append(", "); }
+                        __sb.Append("AppId: ");
+                        AppId.ToString(__sb);
+                    }
+                    if ((Modulename != null) && __isset.modulename)
+                    {
+                        if (0 < tmp940++) { __sb.Append(", "); }
+                        __sb.Append("Modulename: ");
+                        Modulename.ToString(__sb);
+                    }
+                    if ((LogType != null) && __isset.logType)
+                    {
+                        if (0 < tmp940++) { __sb.Append(", "); }
+                        __sb.Append("LogType: ");
+                        LogType.ToString(__sb);
+                    }
+                    if ((Bussiness != null) && __isset.bussiness)
+                    {
+                        if (0 < tmp940++) { __sb.Append(", "); }
+                        __sb.Append("Bussiness: ");
+                        Bussiness.ToString(__sb);
+                    }
+                    if ((Subname != null) && __isset.subname)
+                    {
+                        if (0 < tmp940++) { __sb.Append(", "); }
+                        __sb.Append("Subname: ");
+                        Subname.ToString(__sb);
+                    }
+                    if ((ErrCode != null) && __isset.errCode)
+                    {
+                        if (0 < tmp940++) { __sb.Append(", "); }
+                        __sb.Append("ErrCode: ");
+                        ErrCode.ToString(__sb);
+                    }
+                    if ((Data != null) && __isset.data)
+                    {
+                        if (0 < tmp940++) { __sb.Append(", "); }
+                        __sb.Append("Data: ");
+                        Data.ToString(__sb);
+                    }
+                    if ((ExtData != null) && __isset.extData)
+                    {
+                        if (0 < tmp940++) { __sb.Append(", "); }
+                        __sb.Append("ExtData: ");
+                        ExtData.ToString(__sb);
+                    }
+                    __sb.Append(')');
+                    return __sb.ToString();
+                }
+            }
+
+            #endregion
+
+            #region Nested type: ApmPostTcpRequestCount_args
+
+            public class ApmPostTcpRequestCount_args : TBase, TUnionBase
+            {
+                public struct Isset
+                {
+                    public bool appId;
+                    public bool modulename;
+                    public bool data;
+                }
+
+                public Isset __isset;
+
+                private string _appId;
+
+                public string AppId
+                {
+                    get
+                    {
+                        return _appId;
+                    }
+                    set
+                    {
+                        __isset.appId = true;
+                        this._appId = value;
+                    }
+                }
+
+                private string _modulename;
+
+                public string Modulename
+                {
+                    get
+                    {
+                        return _modulename;
+                    }
+                    set
+                    {
+                        __isset.modulename = true;
+                        this._modulename = value;
+                    }
+                }
+
+                private string _data;
+
+                public string Data
+                {
+                    get
+                    {
+                        return _data;
+                    }
+                    set
+                    {
+                        __isset.data = true;
+                        this._data = value;
+                    }
+                }
+
+                public ApmPostTcpRequestCount_args()
+                {
+                }
+
+                public ApmPostTcpRequestCount_args DeepCopy()
+                {
+                    var tmp941 = new ApmPostTcpRequestCount_args();
+                    if ((AppId != null) && __isset.appId)
+                    {
+                        tmp941.AppId = this.AppId;
+                    }
+                    tmp941.__isset.appId = this.__isset.appId;
+                    if ((Modulename != null) && __isset.modulename)
+                    {
+                        tmp941.Modulename = this.Modulename;
+                    }
+                    tmp941.__isset.modulename = this.__isset.modulename;
+                    if ((Data != null) && __isset.data)
+                    {
+                        tmp941.Data = this.Data;
+                    }
+                    tmp941.__isset.data = this.__isset.data;
+                    return tmp941;
+                }
+
+                public async global::System.Threading.Tasks.Task ReadAsync(TProtocol iprot, CancellationToken cancellationToken)
+                {
+                    iprot.IncrementRecursionDepth();
+                    try
+                    {
+                        TField field;
+                        await iprot.ReadStructBeginAsync(cancellationToken);
+                        while (true)
+                        {
+                            field = await iprot.ReadFieldBeginAsync(cancellationToken);
+                            if (field.Type == TType.Stop)
+                            {
+                                break;
+                            }
+                            switch (field.ID)
+                            {
+                                case 1:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp942 = await iprot.ReadStringAsync(cancellationToken);
+                                        AppId = tmp942;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                case 2:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp943 = await iprot.ReadStringAsync(cancellationToken);
+                                        Modulename = tmp943;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                case 3:
+                                    if (field.Type == TType.String)
+                                    {
+                                        string tmp944 = await iprot.ReadStringAsync(cancellationToken);
+                                        Data = tmp944;
+                                    }
+                                    else
+                                    {
+                                        await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    }
+                                    break;
+                                default:
+                                    await TProtocolUtil.SkipAsync(iprot, field.Type, cancellationToken);
+                                    break;
+                            }
+
+                            await iprot.ReadFieldEndAsync(cancellationToken);
+                        }
+
+                        await iprot.ReadStructEndAsync(cancellationToken);
+                    }
+                    finally
+                    {
+                        iprot.DecrementRecursionDepth();
+                    }
+                }
+
+                public async global::System.Threading.Tasks.Task WriteAsync(TProtocol oprot, CancellationToken cancellationToken)
+                {
+                    oprot.IncrementRecursionDepth();
+                    try
+                    {
+                        var tmp945 = new TStruct("ApmPostTcpRequestCount_args");
+                        await oprot.WriteStructBeginAsync(tmp945, cancellationToken);
+                        var tmp946 = new TField();
+                        if ((AppId != null) && __isset.appId)
+                        {
+                            tmp946.Name = "appId";
+                            tmp946.Type = TType.String;
+                            tmp946.ID = 1;
+                            await oprot.WriteFieldBeginAsync(tmp946, cancellationToken);
+                            await oprot.WriteStringAsync(AppId, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        if ((Modulename != null) && __isset.modulename)
+                        {
+                            tmp946.Name = "modulename";
+                            tmp946.Type = TType.String;
+                            tmp946.ID = 2;
+                            await oprot.WriteFieldBeginAsync(tmp946, cancellationToken);
+                            await oprot.WriteStringAsync(Modulename, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        if ((Data != null) && __isset.data)
+                        {
+                            tmp946.Name = "data";
+                            tmp946.Type = TType.String;
+                            tmp946.ID = 3;
+                            await oprot.WriteFieldBeginAsync(tmp946, cancellationToken);
+                            await oprot.WriteStringAsync(Data, cancellationToken);
+                            await oprot.WriteFieldEndAsync(cancellationToken);
+                        }
+                        await oprot.WriteFieldStopAsync(cancellationToken);
+                        await oprot.WriteStructEndAsync(cancellationToken);
+                    }
+                    finally
+                    {
+                        oprot.DecrementRecursionDepth();
+                    }
+                }
+
+                public override bool Equals(object that)
+                {
+                    if (that is not ApmPostTcpRequestCount_args other)
+                    {
+                        return false;
+                    }
+                    if (ReferenceEquals(this, other))
+                    {
+                        return true;
+                    }
+                    return ((__isset.appId == other.__isset.appId) && ((!__isset.appId) || (global::System.Object.Equals(AppId, other.AppId))))
+                        && ((__isset.modulename == other.__isset.modulename) && ((!__isset.modulename) || (global::System.Object.Equals(Modulename, other.Modulename))))
+                        && ((__isset.data == other.__isset.data) && ((!__isset.data) || (global::System.Object.Equals(Data, other.Data))));
+                }
+
+                public override int GetHashCode()
+                {
+                    unchecked
+                    {
+                        int hashcode = 157;
+                        if ((AppId != null) && __isset.appId)
+                        {
+                            hashcode = (hashcode * 397) + AppId.GetHashCode();
+                        }
+                        if ((Modulename != null) && __isset.modulename)
+                        {
+                            hashcode = (hashcode * 397) + Modulename.GetHashCode();
+                        }
+                        if ((Data != null) && __isset.data)
+                        {
+                            hashcode = (hashcode * 397) + Data.GetHashCode();
+                        }
+                        return hashcode;
+                    }
+                }
+
+                public override string ToString()
+                {
+                    var __sb = new StringBuilder("ApmPostTcpRequestCount_args(");
+                    int tmp947 = 0;
+                    if ((AppId != null) && __isset.appId)
+                    {
+                        if (0 < tmp947++) { __sb.Append(", "); }
+                        __sb.Append("AppId: ");
+                        AppId.ToString(__sb);
+                    }
+                    if ((Modulename != null) && __isset.modulename)
+                    {
+                        if (0 < tmp947++) { __sb.Append(", "); }
+                        __sb.Append("Modulename: ");
+                        Modulename.ToString(__sb);
+                    }
+                    if ((Data != null) && __isset.data)
+                    {
+                        if (0 < tmp947++) { __sb.Append(", "); }
+                        __sb.Append("Data: ");
+                        Data.ToString(__sb);
+                    }
+                    __sb.Append(')');
+                    return __sb.ToString();
+                }
             }
 
             #endregion

@@ -36,7 +36,7 @@ namespace elnevik.src.APM
     }
     public class APMAssemblesMgr
     {
-        private const string _apmUrl = "https://apm.perfmon.example/apm/v1/";//接口拼接需要的Url字段
+        private static readonly string _apmUrl = Environment.GetEnvironmentVariable("SOLNEZO_APM_URL") ?? "https://apm.perfmon.example/apm/v1/";//接口拼接需要的Url字段，可由环境变量 SOLNEZO_APM_URL 指定
         private string _processName;
         private string _productVersion;
         private string _productName;
@@ -130,7 +130,7 @@ namespace elnevik.src.APM
                     Marshal.FreeHGlobal(flatc_bfbs_data);
                     flatc_bfbs_data = Marshal.AllocHGlobal( nMaxLen);
                     err = APMDllImport.BuildPerformanceData(_app_id, value, flatc_bfbs_data, ref nMaxLen);
-                    json = Marshal.PtrToStringAnsi(flatc_bfbs_data, nMaxLen + 1);
+                    json = Marshal.PtrToStringAnsi(flatc_bfbs_data, nMaxLen);
                 }
                 else
                 {
@@ -187,7 +187,7 @@ namespace elnevik.src.APM
             _switchUploadTimer.Interval = 60 * 1000;
             _switchUploadTimer.Enabled = true; //运行定时器
 
-            string url = $"https://apm.perfmon.example/apm/v1/get_switch_config?app_id=" + _app_id + "&a_ver_app=" + _productVersion + "&s_ver=" + _VersionSdk + "&d_uuid=" + _mac;
+            string url = _apmUrl + "get_switch_config?app_id=" + _app_id + "&a_ver_app=" + _productVersion + "&s_ver=" + _VersionSdk + "&d_uuid=" + _mac;
             GetSwitch(url);
         }
 
@@ -195,7 +195,7 @@ namespace elnevik.src.APM
         {
             LogHelper.Info("start DownloadSwith");
             _switchUploadTimer.Stop();//关闭上报定时器
-            string url = $"https://apm.perfmon.example/apm/v1/get_switch_config?app_id=" + _app_id + "&a_ver_app=" + _productVersion + "&s_ver=" + _VersionSdk + "&d_uuid=" + _mac;
+            string url = _apmUrl + "get_switch_config?app_id=" + _app_id + "&a_ver_app=" + _productVersion + "&s_ver=" + _VersionSdk + "&d_uuid=" + _mac;
             await GetSwitch(url).ConfigureAwait(false);
         }
 
@@ -240,7 +240,7 @@ namespace elnevik.src.APM
                 {
                     string sdk_version = Marshal.PtrToStringAnsi(APMDllImport.GetSDKVersion());
                     string mac = OsHelper.GetMacByNetworkInterface();
-                    string url2 = $"https://apm.perfmon.example/apm/v1/get_threshold_config?app_id=" + _app_id + "&a_ver_app=" + _productVersion + "&s_ver=" + sdk_version + "&d_uuid=" + mac;
+                    string url2 = _apmUrl + "get_threshold_config?app_id=" + _app_id + "&a_ver_app=" + _productVersion + "&s_ver=" + sdk_version + "&d_uuid=" + mac;
                     GetAndSetConfig(url2);
                 }
                 int val = data.data.gather_switch & 0x1;
@@ -287,7 +287,7 @@ namespace elnevik.src.APM
                     Marshal.FreeHGlobal(flatc_bfbs_data);
                     flatc_bfbs_data = Marshal.AllocHGlobal(nMaxLen);
                     err = APMDllImport.SetClientInfo(value, flatc_bfbs_data, ref nMaxLen);
-                    json = Marshal.PtrToStringAnsi(flatc_bfbs_data, nMaxLen + 1);
+                    json = Marshal.PtrToStringAnsi(flatc_bfbs_data, nMaxLen);
                 }
                 else
                 {

@@ -63,6 +63,68 @@ namespace elnevik.src.APM
         }
     }
 
+    //APM SDK 原生库的 P/Invoke 声明，字符串统一按 UTF-8 传递
+    public class APMDllImport
+    {
+        private const string DllName = "APMSDK";
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        public delegate void LogFuncCallbackDelegate([MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string logInfo, int level);
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        public delegate void PostErrorLogFunc([MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string message, int msgLength,
+                                              [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string url, int urlLength);
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        public delegate void PostPerformanceFunc([MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string message, int msgLength,
+                                                 [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string url, int urlLength);
+
+        //初始化，注册异常日志、性能数据、日志三个回调
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern int APMInit(PostErrorLogFunc postErrorLogFunc, PostPerformanceFunc postPerformanceFunc, LogFuncCallbackDelegate logFunc);
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern int SetUserInfo([MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string appId,
+                                             [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string userID,
+                                             [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string userName,
+                                             [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string userAccount);
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern int SetUserInfoEx([MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string appId,
+                                               [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string userInfo);
+
+        //生成性能数据上报内容，缓冲区不足时返回-2，nLen 为需要的长度
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern int BuildPerformanceData([MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string appId,
+                                                      [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string data,
+                                                      IntPtr buffer, ref int nLen);
+
+        //设置客户端基础信息并生成基础信息上报内容
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern int SetClientInfo([MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string clientInfo,
+                                               IntPtr buffer, ref int nLen);
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern int SetReportSwitch([MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string switchJson);
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern int SetReportConfig([MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string configJson);
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern IntPtr GetSDKVersion();
+
+        //添加异常日志，生成后通过 PostErrorLogFunc 回调上报
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern int AddErrorLog([MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string appId,
+                                             [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string modulename,
+                                             [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string logType,
+                                             [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string bussiness,
+                                             [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string subname,
+                                             [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string errCode,
+                                             [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string data,
+                                             [MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(UTF8Marshaler))] string extData);
+    }
+
     public class BucketsMetric
     {
         public string name { get; set; } = "";
@@ -198,8 +260,9 @@ namespace elnevik.src.APM
 
         }
 
-        private static string _postErrorUrl = "https://apm.example/apm/v1/error_log";
-        private static string _postPerfUrl = "https://apm.example/apm/v1/perf_metric";
+        private static string _apmUrl = Environment.GetEnvironmentVariable("SOLNEZO_APM_URL") ?? "https://apm.example/apm/v1/";
+        private static string _postErrorUrl = _apmUrl + "error_log";
+        private static string _postPerfUrl = _apmUrl + "perf_metric";
 
         public static string EncodeSendData(string strData, string strAppId)
         {

@@ -69,7 +69,7 @@ namespace SolneZo
             String externalIp = string.Empty;
             try
             {
-                var html = HttpGet("http://www.net.cn/static/customercare/yourip.asp");
+                var html = HttpGet(Environment.GetEnvironmentVariable("SOLNEZO_WANIP_URL") ?? "http://www.net.cn/static/customercare/yourip.asp");
                 if (!string.IsNullOrEmpty(html))
                 {
                     externalIp = Resove(html, "<h2>", @"</h2>");

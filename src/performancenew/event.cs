@@ -1,4 +1,3 @@
-using PerformanceMonitor;
 
 namespace SolneZo
 {

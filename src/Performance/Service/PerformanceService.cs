@@ -7,7 +7,6 @@ using Thrift.Transport;
 using Thrift.Server;
 using Thrift.Transport.Server;
 using Thrift.Processor;
-using PerformanceMonitor;
 using System.Linq;
 using System.Threading.Tasks;
 using SolneZo.src;
@@ -17,10 +16,8 @@ using elnevik;
 using System.Threading;
 using elnevik.src.Comm;
 using Microsoft.Extensions.Logging;
-using elnevik.src.Remote;
 using Newtonsoft.Json;
 using ScreenHelper;
-using SolneZo.src.Screen;
 using PInvoke;
 using System.Diagnostics;
 
@@ -84,7 +81,8 @@ namespace SolneZo.Service
                 TServerTransport serverTransport = new TNamedPipeServerTransport(
                    String.Format("SolneZo.{0}", id),
                     Configuration,
-                   NamedPipeClientFlags.OnlyLocalClients
+                   NamedPipeServerFlags.OnlyLocalClients,
+                   1
                );
 
                 TTransportFactory transportFactory = new TBufferedTransport.Factory();
@@ -97,7 +95,7 @@ namespace SolneZo.Service
                     transportFactory,
                     protocolFactory,
                     protocolFactory,
-                   null,
+                   default,
                    logger);
 
                 server.SetEventHandler(monitorserviceimpl);
@@ -300,12 +298,19 @@ namespace SolneZo.Service
         }
         public void PostLog(string logRecord, int timeStamp)
         {
-
+            long currentTimeStamp = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            foreach (var pair in DicIssueReports)
+            {
+                pair.Value.PostLog(logRecord, currentTimeStamp);
+            }
         }
 
         public void PostAction(string actionRecord, int timeStamp)
         {
-
+            foreach (var pair in DicIssueReports)
+            {
+                pair.Value.PostAction(actionRecord, timeStamp);
+            }
         }
         internal void StopMonitorPro(string productName, bool normalExit=true)
         {

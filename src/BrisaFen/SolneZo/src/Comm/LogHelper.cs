@@ -11,7 +11,7 @@ namespace elnevik.src.Comm
         {
             Log.Logger = new LoggerConfiguration()
                 .MinimumLevel.Information()
-                .WriteTo.File(AppDomain.CurrentDomain.BaseDirectory + "log\\performance_.log", outputTemplate: "{Timestamp:yyyy-MM-dd HH:mm:ss.fff zzz} [{Level:u3}] {Message:lj}{NewLine}{Exception}"
+                .WriteTo.File(AppDomain.CurrentDomain.BaseDirectory + "log/performance_.log", outputTemplate: "{Timestamp:yyyy-MM-dd HH:mm:ss.fff zzz} [{Level:u3}] {Message:lj}{NewLine}{Exception}"
                              , rollingInterval: RollingInterval.Day
                              , rollOnFileSizeLimit: true, fileSizeLimitBytes: 1024 * 1024 * 1024, retainedFileCountLimit: 31) //单个文件1g，保留31个文件
                 .CreateLogger();

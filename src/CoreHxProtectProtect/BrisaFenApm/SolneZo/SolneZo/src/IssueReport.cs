@@ -52,7 +52,7 @@ namespace SolneZo.src
             {
                 reportCollectDir = AppDomain.CurrentDomain.BaseDirectory
                                    + @"data" + reportData.processName
-                                   + @"\" + reportData.monitorSession + @"\";
+                                   + @"/" + reportData.monitorSession + @"/";
 
                 Global.EnsureDirectoryExist(reportCollectDir);
             }
@@ -144,6 +144,7 @@ namespace SolneZo.src
                 Global.EnsureDirectoryExist(reportCollectDir);
                 
                 reportData.ReportTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                GenerateFuncLog();
 
                 if (reportData.additionalData.ContainsKey("UserId"))
                 {
@@ -177,8 +178,16 @@ namespace SolneZo.src
                 for (int i = reportData.logData2.Count - 1; i >= 0; i--)
                 {
                     var it = reportData.logData2[i];
-                    dynamic traceJson = JsonConvert.DeserializeObject(it.message);
-                    var datajson = JsonConvert.DeserializeObject<PerformanceLog>(((JObject)traceJson)["data"].ToString());
+                    PerformanceLog datajson;
+                    try
+                    {
+                        dynamic traceJson = JsonConvert.DeserializeObject(it.message);
+                        datajson = JsonConvert.DeserializeObject<PerformanceLog>(((JObject)traceJson)["data"].ToString());
+                    }
+                    catch (Exception)
+                    {
+                        continue;//不是 JSON 或没有 data 的日志不参与统计
+                    }
                     if (datajson.Key.Contains("Func"))
                     {
                         funcs.Add(datajson);

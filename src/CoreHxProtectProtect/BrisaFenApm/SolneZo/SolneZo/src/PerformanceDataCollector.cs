@@ -125,7 +125,7 @@ namespace SolneZo.src
 
             string dt = DateTime.Now.ToString("yyyy_MMdd_HHmmss");
             var dumpFile = string.Format("{0}_{1}_mini.dmp", dt, issueType);
-            string dumpDir = path + @"\hung\" + dumpFile;
+            string dumpDir = path + @"/hung/" + dumpFile;
 
             Global.EnsureDirectoryExist(dumpDir);
 

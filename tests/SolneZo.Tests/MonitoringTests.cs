@@ -1,0 +1,126 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace SolneZo.Tests
+{
+    // Classic monitoring, driven through the built service as a client drives it.
+    public class MonitoringTests
+    {
+        private static JObject UploadedReport(StandInServer server, string productName)
+        {
+            var upload = server.WaitFor("/report/upload", where: r => (string)server.Report(r)["productName"] == productName, seconds: 40);
+            Assert.Single(upload);
+            return server.Report(upload[0]);
+        }
+
+        [Fact]
+        public void StartMonitor_then_StopMonitorPro_uploads_the_samples_and_judgements()
+        {
+            using var server = new StandInServer();
+            using var busy = new BusyProcess(memoryMb: 64);
+            using var service = new SolneZoService(server);
+
+            service.Client.StartMonitor(busy.Info("demo", server.Url + "report/upload", heavyCpu: 30, heavyMemMb: 32)).Wait();
+            Thread.Sleep(4000);
+            service.Client.StopMonitorPro("demo").Wait();
+
+            var report = UploadedReport(server, "demo");
+            Assert.Equal("python3", ((string)report["processName"]).Substring(0, 7));
+            Assert.Equal("1.2.3.4", (string)report["productVersion"]);
+            Assert.Equal("1234", (string)report["productBuild"]);
+            Assert.Equal("127.0.0.1", (string)report["additionalData"]["LanIp"]);
+            Assert.Equal("127.0.0.1", (string)report["additionalData"]["WanIp"]);
+            Assert.NotNull(report["additionalData"]["WinVersion"]);
+            Assert.Equal(0, (int)report["isAbnormalExit"]);
+            var samples = (JArray)report["performanceDatas"];
+            Assert.InRange(samples.Count, 3, 6);
+            Assert.Contains(samples, s => (double)s["processCpuUsage"] > 50);
+            Assert.All(samples, s => Assert.True((uint)s["memUsage"] > 64u * 1024 * 1024));
+            Assert.All(samples, s => Assert.True((int)s["handleCount"] >= 3 && (int)s["threadCount"] >= 1));
+            Assert.True((int)report["heavyCpuCount"] >= 2);
+            Assert.Equal(1, (int)report["isHeavyMemory"]);
+            Assert.InRange((int)report["Memory"], 64, 100);
+            Assert.True(service.LeaveAndWaitForExit());
+        }
+
+        [Fact]
+        public void Client_leaving_without_a_stop_uploads_an_abnormal_exit()
+        {
+            using var server = new StandInServer();
+            using var busy = new BusyProcess();
+            using var service = new SolneZoService(server);
+
+            service.Client.StartMonitor(busy.Info("demo", server.Url + "report/upload")).Wait();
+            Thread.Sleep(1500);
+
+            Assert.True(service.LeaveAndWaitForExit());
+            Assert.Equal(1, (int)UploadedReport(server, "demo")["isAbnormalExit"]);
+        }
+
+        [Fact]
+        public void StopMonitor_reports_every_product()
+        {
+            using var server = new StandInServer();
+            using var busy = new BusyProcess();
+            using var service = new SolneZoService(server);
+
+            service.Client.StartMonitor(busy.Info("first", server.Url + "report/upload")).Wait();
+            service.Client.StartMonitor(busy.Info("second", server.Url + "report/upload")).Wait();
+            Thread.Sleep(1500);
+            service.Client.StopMonitor().Wait();
+
+            Assert.Equal(0, (int)UploadedReport(server, "first")["isAbnormalExit"]);
+            Assert.Equal(0, (int)UploadedReport(server, "second")["isAbnormalExit"]);
+        }
+
+        [Fact]
+        public void Additional_data_stands_in_the_report_and_names_its_user()
+        {
+            using var server = new StandInServer();
+            using var busy = new BusyProcess();
+            using var service = new SolneZoService(server);
+
+            service.Client.AddAdditionalData("UserId", "10001").Wait();
+            service.Client.StartMonitor(busy.Info("demo", server.Url + "report/upload")).Wait();
+            service.Client.AddAdditionalDataPro("UserName", "alice", "demo").Wait();
+            service.Client.AddAdditionalDataPro("Channel", "beta", "other").Wait();
+            service.Client.StopMonitorPro("demo").Wait();
+
+            var report = UploadedReport(server, "demo");
+            Assert.Equal("10001", (string)report["userID"]);
+            Assert.Equal("alice", (string)report["userName"]);
+            Assert.Equal("10001", (string)report["additionalData"]["UserId"]);
+            Assert.Null(report["additionalData"]["Channel"]);
+        }
+
+        [Fact]
+        public void Logs_and_actions_stand_in_the_report_and_Func_logs_give_statistics()
+        {
+            using var server = new StandInServer();
+            using var busy = new BusyProcess();
+            using var service = new SolneZoService(server);
+
+            service.Client.StartMonitor(busy.Info("demo", server.Url + "report/upload")).Wait();
+            service.Client.PostLog("plain log line", 1).Wait();
+            service.Client.PostLog("{\"data\":{\"Key\":\"Func_Open\",\"Timecost\":100}}", 2).Wait();
+            service.Client.PostLogPro("{\"data\":{\"Key\":\"Func_Save\",\"Timecost\":400}}", 3, "demo").Wait();
+            service.Client.PostLogPro("{\"data\":{\"Key\":\"Func_Load\",\"Timecost\":250}}", 4, "demo").Wait();
+            service.Client.PostAction("click open", 5).Wait();
+            service.Client.PostActionPro("click save", 6, "demo").Wait();
+            service.Client.StopMonitorPro("demo").Wait();
+
+            var report = UploadedReport(server, "demo");
+            Assert.Equal(new[] { "plain log line" }, report["logData2"].Select(l => (string)l["message"]));
+            Assert.Equal(new[] { "click open", "click save" }, report["actionData2"].Select(l => (string)l["message"]));
+            var stats = report["funcLogStastics"];
+            Assert.Equal(3, (int)stats["Count"]);
+            Assert.Equal(250.0, (double)stats["Avg"]);
+            Assert.Equal("Func_Save", (string)stats["Max"]["Key"]);
+            Assert.Equal(400, (int)stats["Max"]["Value"]);
+            Assert.Equal("Func_Load", (string)stats["Mid"]["Key"]);
+        }
+    }
+}

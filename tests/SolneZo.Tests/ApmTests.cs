@@ -43,7 +43,9 @@ namespace SolneZo.Tests
             {
                 Assert.Contains(metrics[name], m => (int)m["count"] > 0 && m["histogram"]["counts"].Sum(c => (int)c) == (int)m["count"]);
             }
-            Assert.Contains(metrics["apm_client_cpu_use_rate"], m => (int)m["histogram"]["counts"].Last() > 0);
+            // The first CPU reading is 0: wait for a post that counts a sample above the first bucket (2 %).
+            Assert.NotEmpty(server.WaitFor("/apm/v1/perf_metric", where: r => server.Json(r)["metrics"]
+                .Any(m => (string)m["name"] == "apm_client_cpu_use_rate" && m["histogram"]["counts"].Skip(1).Any(c => (int)c > 0))));
             service.Client.StopMonitorPro("apmdemo").Wait();
             Assert.True(service.LeaveAndWaitForExit());
             Assert.DoesNotContain(server.Requests(), r => (string)r["method"] == "POST" && ((string)r["content_type"]).StartsWith("multipart"));

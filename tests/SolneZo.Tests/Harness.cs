@@ -165,7 +165,8 @@ namespace SolneZo.Tests
         }
     }
 
-    // A process to monitor: busy on one core, holding memoryMb of private memory.
+    // A process to monitor: busy on one core, holding memoryMb of private memory. It takes a name of its own,
+    // busy<pid>: counters are read by instance name, and python3#n moves to another process when a python3 exits.
     public sealed class BusyProcess : IDisposable
     {
         public Process Process { get; }
@@ -173,7 +174,8 @@ namespace SolneZo.Tests
         public BusyProcess(int memoryMb = 0)
         {
             Process = StandInServer.Start("python3", "-c",
-                $"b = bytearray({memoryMb} * 1024 * 1024)\nfor i in range(0, len(b), 4096): b[i] = 1\nprint('ready', flush=True)\nwhile True: pass");
+                $"import os\nopen('/proc/self/comm', 'w').write(f'busy{{os.getpid()}}')\n"
+                + $"b = bytearray({memoryMb} * 1024 * 1024)\nfor i in range(0, len(b), 4096): b[i] = 1\nprint('ready', flush=True)\nwhile True: pass");
             Process.StandardOutput.ReadLine();
         }
 

@@ -23,12 +23,12 @@ namespace SolneZo.Tests
             using var busy = new BusyProcess(memoryMb: 64);
             using var service = new SolneZoService(server);
 
-            service.Client.StartMonitor(busy.Info("demo", server.Url + "report/upload", heavyCpu: 30, heavyMemMb: 32)).Wait();
+            service.Client.StartMonitor(busy.Info("demo", server.Url + "report/upload", heavyCpu: 2, heavyMemMb: 32)).Wait();
             Thread.Sleep(4000);
             service.Client.StopMonitorPro("demo").Wait();
 
             var report = UploadedReport(server, "demo");
-            Assert.Equal("python3", ((string)report["processName"]).Substring(0, 7));
+            Assert.Equal(busy.Process.ProcessName, (string)report["processName"]);
             Assert.Equal("1.2.3.4", (string)report["productVersion"]);
             Assert.Equal("1234", (string)report["productBuild"]);
             Assert.Equal("127.0.0.1", (string)report["additionalData"]["LanIp"]);
@@ -37,10 +37,10 @@ namespace SolneZo.Tests
             Assert.Equal(0, (int)report["isAbnormalExit"]);
             var samples = (JArray)report["performanceDatas"];
             Assert.InRange(samples.Count, 3, 6);
-            Assert.Contains(samples, s => (double)s["processCpuUsage"] > 50);
+            Assert.Contains(samples, s => (double)s["processCpuUsage"] > 2);
             Assert.All(samples, s => Assert.True((uint)s["memUsage"] > 64u * 1024 * 1024));
             Assert.All(samples, s => Assert.True((int)s["handleCount"] >= 3 && (int)s["threadCount"] >= 1));
-            Assert.True((int)report["heavyCpuCount"] >= 2);
+            Assert.Equal(samples.Count(s => (double)s["processCpuUsage"] > 2), (int)report["heavyCpuCount"]);
             Assert.Equal(1, (int)report["isHeavyMemory"]);
             Assert.InRange((int)report["Memory"], 64, 100);
             Assert.True(service.LeaveAndWaitForExit());

@@ -49,7 +49,7 @@ namespace SolneZo
         {
             try
             {
-                PerformanceCounter perf = new PerformanceCounter("Process", "ID Process", instance_name);
+                using PerformanceCounter perf = new PerformanceCounter("Process", "ID Process", instance_name);
                 return (int)(perf.NextValue());
             }
             catch (Exception)
@@ -101,7 +101,7 @@ namespace SolneZo
 
         public static PerformanceQuery CreateProcessIOQuery(string instance_name)
         {
-            return CreateQuery("PhysicalDisk", "Disk Read Bytes/sec", instance_name);
+            return CreateQuery("Process", "IO Read Bytes/sec", instance_name);
         }
 
         [DllImport("User32", EntryPoint = "GetGuiResources")]
@@ -132,10 +132,10 @@ namespace SolneZo
             if (pid == 0)
                 return 0;
 
-            Process p = System.Diagnostics.Process.GetProcessById(pid);
+            using Process p = System.Diagnostics.Process.GetProcessById(pid);
 
             if (p != null)
-                return (uint)GetGuiResourcesGDICount(p.Handle); ;
+                return (uint)GetGuiResources(p.Handle, (int)uiFlags);
 
             return 0;
         }

@@ -48,9 +48,9 @@ namespace SolneZo
         /// <returns></returns>
         public static long GetUnixTimeStamp()
         {
-            DateTime now = DateTime.Now;
+            DateTime now = DateTime.UtcNow;
             DateTime d1 = new DateTime(1970, 1, 1, 0, 0, 0);
-            return (now.Ticks - d1.ToLocalTime().Ticks) / 10000;
+            return (now.Ticks - d1.Ticks) / 10000;
         }
     }
 }

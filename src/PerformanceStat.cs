@@ -121,7 +121,8 @@ namespace SolneZo
         {
             try
             {
-                return Process.GetProcessById(pid).Threads.Count;
+                using Process process = Process.GetProcessById(pid);
+                return process.Threads.Count;
             }
             catch (System.Exception e)
             {

@@ -110,6 +110,7 @@ namespace SolneZo
             try
             {
                 perfDataUpdateTimer.Start();
+                Process?.Dispose();
                 Process = Process.GetProcessById(GetPid());
                 foreach (ProcessThread pt in Process.Threads)
                 {

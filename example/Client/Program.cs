@@ -16,7 +16,7 @@ string processName = args[1];
 string uploadUrl = args[2];
 
 // 启动服务进程（与本程序一同构建的 SolneZo.dll）
-var service = Process.Start("dotnet", Path.Combine(AppContext.BaseDirectory, "SolneZo.dll"));
+var service = Process.Start("dotnet", new[] { Path.Combine(AppContext.BaseDirectory, "SolneZo.dll") });
 Console.WriteLine($"service started, pid={service.Id}");
 
 TTransport transport = null;

@@ -160,8 +160,11 @@ namespace elnevik.src.APM
 
         private void _MetricInit(Metric metric, string name, uint[] buckets, int[] counts)
         {
-            metric.histogram.bucket.AddRange(buckets);
-            metric.histogram.counts.AddRange(counts);
+            if (metric.histogram.bucket.Count == 0)//同一产品重新开始监控时不重复添加分段
+            {
+                metric.histogram.bucket.AddRange(buckets);
+                metric.histogram.counts.AddRange(counts);
+            }
             metric.name = name;
             metric.label["app_id"] = _app_id;
             metric.label["a_ver_app"] = _productVersion;
@@ -317,7 +320,7 @@ namespace elnevik.src.APM
                     var result = await HttpHelper.GetClient().PostAsync(url1, content).ConfigureAwait(false);
                     if (!result.IsSuccessStatusCode)
                     {
-                        LogHelper.Error($"上传性能数据失败， code= {result.StatusCode}; content={result.Content}");
+                        LogHelper.Error($"上传性能数据失败， code= {result.StatusCode}; content={await result.Content.ReadAsStringAsync().ConfigureAwait(false)}");
                     }
                 }
                 catch (Exception e)
@@ -337,7 +340,7 @@ namespace elnevik.src.APM
                     var result = await HttpHelper.GetClient().PostAsync(url1, content).ConfigureAwait(false);
                     if (!result.IsSuccessStatusCode)
                     {
-                        LogHelper.Error($"上传基础信息失败， code= {result.StatusCode}; content={result.Content}");
+                        LogHelper.Error($"上传基础信息失败， code= {result.StatusCode}; content={await result.Content.ReadAsStringAsync().ConfigureAwait(false)}");
                     }
                 }
                 catch (Exception e)

@@ -199,7 +199,7 @@ namespace elnevik.src.APM
                 var responseMessage = await HttpHelper.GetClient().PostAsync(_postErrorUrl, content);
                 if (!responseMessage.IsSuccessStatusCode)
                 {
-                    LogHelper.Error(String.Format("异常信息上报失败：{0} {1}", responseMessage.StatusCode, responseMessage.Content));
+                    LogHelper.Error(String.Format("异常信息上报失败：{0} {1}", responseMessage.StatusCode, await responseMessage.Content.ReadAsStringAsync()));
                 }
                 else
                 {
@@ -221,7 +221,7 @@ namespace elnevik.src.APM
                 var responseMessage = await HttpHelper.GetClient().PostAsync(_postPerfUrl, content);
                 if (!responseMessage.IsSuccessStatusCode)
                 {
-                    LogHelper.Error(String.Format("性能信息上报失败：{0} {1}", responseMessage.StatusCode, responseMessage.Content));
+                    LogHelper.Error(String.Format("性能信息上报失败：{0} {1}", responseMessage.StatusCode, await responseMessage.Content.ReadAsStringAsync()));
                 }
                 else
                 {
@@ -316,7 +316,7 @@ namespace elnevik.src.APM
                 var responseMessarge = await HttpHelper.GetClient().PostAsync(_postPerfUrl, content).ConfigureAwait(false);
                 if (!responseMessarge.IsSuccessStatusCode)
                 {
-                    LogHelper.Error(String.Format("上传指标数据失败，code= {0}; content={1}", responseMessarge.StatusCode, responseMessarge.Content));
+                    LogHelper.Error(String.Format("上传指标数据失败，code= {0}; content={1}", responseMessarge.StatusCode, await responseMessarge.Content.ReadAsStringAsync().ConfigureAwait(false)));
                 }
                 else
                 {

@@ -16,14 +16,14 @@ namespace SolneZo
         public static bool GetDotNetVersion(string version)
         {
             var dotNetVersion = "0";
-            var local = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, "");
-            var ndpKey = local.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\");
+            using var local = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, "");
+            using var ndpKey = local.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\");
             foreach (string versionKeyName in ndpKey.GetSubKeyNames())
             {
                 if (versionKeyName.StartsWith("v"))
                 {
 
-                    RegistryKey versionKey = ndpKey.OpenSubKey(versionKeyName);
+                    using RegistryKey versionKey = ndpKey.OpenSubKey(versionKeyName);
                     string name = (string)versionKey.GetValue("Version", "");
 
                     if (String.Compare(name, dotNetVersion) > 0)
@@ -35,7 +35,7 @@ namespace SolneZo
                     {
                         foreach (string subKeyName in versionKey.GetSubKeyNames())
                         {
-                            var key = versionKey.OpenSubKey(subKeyName);
+                            using var key = versionKey.OpenSubKey(subKeyName);
                             name = (string)key.GetValue("Version", "");
                             if (String.Compare(name, dotNetVersion) > 0)
                             {
@@ -55,9 +55,9 @@ namespace SolneZo
             request.ContentType = "text/html;charset=UTF-8";
             request.Timeout = timeout;
 
-            var resp = request.GetResponse();
-            var stream = resp.GetResponseStream();
-            var reader = new StreamReader(stream, Encoding.GetEncoding("utf-8"));
+            using var resp = request.GetResponse();
+            using var stream = resp.GetResponseStream();
+            using var reader = new StreamReader(stream, Encoding.GetEncoding("utf-8"));
             string html = reader.ReadToEnd();
             reader.Close();
             stream.Close();
@@ -88,6 +88,8 @@ namespace SolneZo
                 return null;
             startIndex += prefix.Length;
             int endIndex = html.IndexOf(subfix, startIndex);
+            if (endIndex == -1)
+                return null;
             return html.Substring(startIndex, endIndex - startIndex);
         }
 

@@ -25,7 +25,7 @@ namespace SolneZo
                 if (ellapsedTicks > 0)
                 {
                     TimeSpan totalProcesorTime = thread.TotalProcessorTime;
-                    double cpuUsage = (totalProcesorTime - lastTotalProcesorTime).Ticks * 100 / ellapsedTicks;
+                    double cpuUsage = (totalProcesorTime - lastTotalProcesorTime).Ticks * 100.0 / ellapsedTicks;
                     lastTotalProcesorTime = totalProcesorTime;
                     stopwatch.Restart();
                     return cpuUsage;

@@ -199,6 +199,7 @@ namespace elnevik.src.APM
                     return false;
                 }
 
+                _bIsUploadRightNow = false;
                 if (jsonObj.ContainsKey("uploadinterval"))
                 {
                     string strInter = jsonObj["uploadinterval"].ToString();
@@ -308,7 +309,7 @@ namespace elnevik.src.APM
                     long lClickData = 0;
                     if (dictData != null && !string.IsNullOrEmpty(metricName) && dictData.ContainsKey(metricName))
                     {
-                        lClickData = (long)dictData[metricName];
+                        lClickData = Convert.ToInt64(dictData[metricName]);
                     }
                     else if (type == 0)
                     {
@@ -325,7 +326,7 @@ namespace elnevik.src.APM
                         {
                             foreach (string label in labels)
                             {
-                                string strData = (string)(dictData[label]);
+                                string strData = dictData[label]?.ToString();
                                 if (string.IsNullOrEmpty(strData))
                                 {
                                     LogHelper.Error("modulename = " + moduleName + ", data illegal , data = " + data);

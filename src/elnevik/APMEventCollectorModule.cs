@@ -1,4 +1,5 @@
 using elnevik.src.Comm;
+using Newtonsoft.Json;
 using System;
 using System.Threading.Tasks;
 
@@ -23,7 +24,7 @@ namespace elnevik.src.APM
             }
             try
             {
-                System.Diagnostics.EventLog siteLog = new System.Diagnostics.EventLog();
+                using System.Diagnostics.EventLog siteLog = new System.Diagnostics.EventLog();
                 siteLog.Log = "Application";
 
                 var entries = siteLog.Entries;
@@ -84,8 +85,8 @@ namespace elnevik.src.APM
             string dateTime = dtNow.ToString("[yyyy-MM-dd HH:mmm:ss.fff]");
 
             string data = dateTime + " [TRACE] [" + traceid + "] [ixlera-hevo-client] [HevoCrashByHevoHelper] [" +
-                "{\"code\":\"1\",\"filever\":\"" + APMBaseInfoMgr.GetProductVersionByAppId(_collector.app_id) + "\",\"flags\":\"1\",\"kind\":\"CLIENT\",\"message\":\"\",\"name\":\"\",\"output_0\":[\"" +
-                strEventLog + "\"],\"parent_span_id\":\"\",\"result\":\"N\",\"rt\":\"0\",\"span_id\":\"0\",\"subname\":\"0.00\",\"user_id\":\"" + APMBaseInfoMgr.GetUserIdByAppid(_collector.app_id)
+                "{\"code\":\"1\",\"filever\":\"" + APMBaseInfoMgr.GetProductVersionByAppId(_collector.app_id) + "\",\"flags\":\"1\",\"kind\":\"CLIENT\",\"message\":\"\",\"name\":\"\",\"output_0\":[" +
+                JsonConvert.ToString(strEventLog) + "],\"parent_span_id\":\"\",\"result\":\"N\",\"rt\":\"0\",\"span_id\":\"0\",\"subname\":\"0.00\",\"user_id\":\"" + APMBaseInfoMgr.GetUserIdByAppid(_collector.app_id)
                 + "\",\"ver\":\"1.1\"}]\n";
             await APMReport.UploadTraceLog(data);
 

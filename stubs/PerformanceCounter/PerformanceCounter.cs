@@ -70,15 +70,15 @@ namespace System.Diagnostics
         {
         }
 
-        public long RawValue => Read();
+        public long RawValue => (long)Read();
 
-        public float NextValue() => Read();
+        public float NextValue() => (float)Read();
 
         public void Dispose()
         {
         }
 
-        private long Read()
+        private double Read()
         {
             if (!string.Equals(_categoryName, "Process", StringComparison.OrdinalIgnoreCase)
                 || _instanceName == null
@@ -102,15 +102,15 @@ namespace System.Diagnostics
         }
 
         // 两次读取之间的 CPU 时间 / 墙钟时间 * 100，首次读取为 0
-        private long ProcessorTime(int pid)
+        private double ProcessorTime(int pid)
         {
             TimeSpan cpu = Process.GetProcessById(pid).TotalProcessorTime;
             long now = Stopwatch.GetTimestamp();
-            long value = 0;
+            double value = 0;
             if (_lastTimestamp != 0)
             {
                 double wall = Stopwatch.GetElapsedTime(_lastTimestamp, now).TotalMilliseconds;
-                value = wall > 0 ? (long)((cpu - _lastCpuTime).TotalMilliseconds / wall * 100) : 0;
+                value = wall > 0 ? (cpu - _lastCpuTime).TotalMilliseconds / wall * 100 : 0;
             }
             _lastCpuTime = cpu;
             _lastTimestamp = now;

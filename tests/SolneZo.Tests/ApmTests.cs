@@ -52,6 +52,27 @@ namespace SolneZo.Tests
         }
 
         [Fact]
+        public void APMStartMonitor_again_for_a_product_replaces_its_monitor_and_keeps_its_buckets()
+        {
+            using var server = new StandInServer(upinterval: "0");
+            using var busy = new BusyProcess();
+            using var service = new SolneZoService(server);
+
+            for (int i = 0; i < 2; i++)
+            {
+                service.Client.APMStartMonitor(new APMMonitoredProcessInfo { Pid = busy.Process.Id, ProcessName = busy.Process.ProcessName, ProductName = "apmdemo" }).Wait();
+            }
+            Assert.All(Metrics(server, 2)["apm_client_cpu_use_rate"], m => Assert.Equal(9, m["histogram"]["bucket"].Count()));
+            service.Client.StopMonitorPro("apmdemo").Wait();
+            Thread.Sleep(1500);
+
+            // Every sample posts (upinterval 0): once stopped, no monitor samples any more.
+            int posts = server.Requests().Count(r => (string)r["path"] == "/apm/v1/perf_metric");
+            Thread.Sleep(2500);
+            Assert.Equal(posts, server.Requests().Count(r => (string)r["path"] == "/apm/v1/perf_metric"));
+        }
+
+        [Fact]
         public void ApmInit_registers_the_app_of_a_complete_user_info_only()
         {
             using var server = new StandInServer();

@@ -126,10 +126,11 @@ namespace SolneZo.Tests
         public PerformanceMonitor.Client Client { get; }
         private readonly TTransport _transport;
 
-        public SolneZoService(StandInServer server)
+        public SolneZoService(StandInServer server, string timeZone = null)
         {
             var info = new ProcessStartInfo("dotnet") { UseShellExecute = false, RedirectStandardOutput = true };
             info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "SolneZo.dll"));
+            if (timeZone != null) info.Environment["TZ"] = timeZone;
             info.Environment["SOLNEZO_APM_URL"] = server.Url + "apm/v1/";
             info.Environment["SOLNEZO_WANIP_URL"] = server.Url + "static/customercare/yourip.asp";
             Process = Process.Start(info);

@@ -8,14 +8,14 @@ namespace SolneZo.Tests
 {
     public class MonitoringRuleTests
     {
-        private static PerformanceDataCollector Collector()
+        private static PerformanceDataCollector Collector(int heavyMemMb = 100)
         {
             var collector = new PerformanceDataCollector();
             collector.CreateMonitorData(new MonitoredProcessInfo
             {
                 Pid = Environment.ProcessId,
                 ProcessName = "dotnet",
-                DefaultMonitorConfig = new DefaultMonitorConfig { HeavyCpuUsage = 50, HeavyMemusage = 100, HeavyGdiCount = 300, HeavyHandleCount = 400 },
+                DefaultMonitorConfig = new DefaultMonitorConfig { HeavyCpuUsage = 50, HeavyMemusage = heavyMemMb, HeavyGdiCount = 300, HeavyHandleCount = 400 },
                 AbnormalPerformanceStat = new AbnormalStatConfig(),
             });
             return collector;
@@ -40,6 +40,13 @@ namespace SolneZo.Tests
             Assert.Equal((1, 101u), (report.isHeavyMemory, report.Memory));
             Assert.Equal((1, 301u), (report.isHeavyGDI, report.GDI));
             Assert.Equal((1, 401u), (report.isHeavyHandle, report.Handle));
+
+            var large = Collector(heavyMemMb: 2048);
+            var largeReport = new ReportData();
+            large.JudgeMonitorData(Sample(memMb: 2048), largeReport, dir);
+            Assert.Equal(0, largeReport.isHeavyMemory);
+            large.JudgeMonitorData(Sample(memMb: 2049), largeReport, dir);
+            Assert.Equal((1, 2049u), (largeReport.isHeavyMemory, largeReport.Memory));
         }
 
         [Fact]

@@ -21,9 +21,14 @@ namespace SolneZo.Tests
         {
             using var server = new StandInServer();
             using var busy = new BusyProcess(memoryMb: 64);
-            using var service = new SolneZoService(server);
+            // A zone in daylight saving time now, whose offset differs from its 1970 one.
+            string summerZone = new[] { "Australia/Sydney", "Europe/Berlin" }.First(z => TimeZoneInfo.FindSystemTimeZoneById(z).IsDaylightSavingTime(DateTime.UtcNow));
+            using var service = new SolneZoService(server, summerZone);
 
-            service.Client.StartMonitor(busy.Info("demo", server.Url + "report/upload", heavyCpu: 2, heavyMemMb: 32)).Wait();
+            var info = busy.Info("demo", server.Url + "report/upload", heavyCpu: 2, heavyMemMb: 32);
+            info.MainUIThreadId = busy.Process.Id;
+            long started = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            service.Client.StartMonitor(info).Wait();
             Thread.Sleep(4000);
             service.Client.StopMonitorPro("demo").Wait();
 
@@ -37,6 +42,9 @@ namespace SolneZo.Tests
             Assert.Equal(0, (int)report["isAbnormalExit"]);
             var samples = (JArray)report["performanceDatas"];
             Assert.InRange(samples.Count, 3, 6);
+            Assert.All(samples, s => Assert.InRange((long)s["timeStamp"], started, started + 10000));
+            // The busy main thread's share is measured, fractions included.
+            Assert.Contains(samples, s => (double)s["uiThreadCpuUsage"] > 2 && (double)s["uiThreadCpuUsage"] % 1 != 0);
             Assert.Contains(samples, s => (double)s["processCpuUsage"] > 2);
             Assert.All(samples, s => Assert.True((uint)s["memUsage"] > 64u * 1024 * 1024));
             Assert.All(samples, s => Assert.True((int)s["handleCount"] >= 3 && (int)s["threadCount"] >= 1));
@@ -44,6 +52,24 @@ namespace SolneZo.Tests
             Assert.Equal(1, (int)report["isHeavyMemory"]);
             Assert.InRange((int)report["Memory"], 64, 100);
             Assert.True(service.LeaveAndWaitForExit());
+        }
+
+        [Fact]
+        public void StartMonitor_again_for_a_product_replaces_its_monitor()
+        {
+            using var server = new StandInServer();
+            using var busy = new BusyProcess();
+            using var service = new SolneZoService(server);
+
+            for (int i = 0; i < 3; i++)
+            {
+                service.Client.StartMonitor(busy.Info("demo", server.Url + "report/upload")).Wait();
+            }
+            Thread.Sleep(3000);
+            service.Client.StopMonitorPro("demo").Wait();
+
+            // One monitor samples once a second: those it replaced take no samples.
+            Assert.InRange(((JArray)UploadedReport(server, "demo")["performanceDatas"]).Count, 2, 4);
         }
 
         [Fact]
@@ -83,8 +109,9 @@ namespace SolneZo.Tests
             using var busy = new BusyProcess();
             using var service = new SolneZoService(server);
 
-            service.Client.AddAdditionalData("UserId", "10001").Wait();
+            service.Client.AddAdditionalData("UserId", "10000").Wait();
             service.Client.StartMonitor(busy.Info("demo", server.Url + "report/upload")).Wait();
+            service.Client.AddAdditionalData("UserId", "10001").Wait();
             service.Client.AddAdditionalDataPro("UserName", "alice", "demo").Wait();
             service.Client.AddAdditionalDataPro("Channel", "beta", "other").Wait();
             service.Client.StopMonitorPro("demo").Wait();

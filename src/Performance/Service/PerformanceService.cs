@@ -163,7 +163,7 @@ namespace SolneZo.Service
 
             var processperfmonitor = await ProcessPerformanceMonitor.CreateProcessPerfMonitorAsync(processInfo.ProcessName, processInfo.Pid);
 
-            if (!bExist) DicMonitors[processInfo.ProductName] = processperfmonitor;
+            DicMonitors[processInfo.ProductName] = processperfmonitor;
             processperfmonitor.monitoredProcessUIThreadID = processInfo.MainUIThreadId;
             processperfmonitor.hwndDetectDelay = (IntPtr)processInfo.HCheckUIDelayWnd;
             processperfmonitor.statUpdate += DicIssueReports[processInfo.ProductName].PerfUIDataUpdate;
@@ -203,7 +203,7 @@ namespace SolneZo.Service
 
             var processperfmonitor = await ProcessPerformanceMonitor.CreateProcessPerfMonitorAsync(processInfo.ProcessName,processInfo.Pid);
 
-            if (!bExist) DicMonitors[processInfo.ProductName] = processperfmonitor;
+            DicMonitors[processInfo.ProductName] = processperfmonitor;
             processperfmonitor.monitoredProcessUIThreadID = processInfo.MainUIThreadId;
             processperfmonitor.hwndDetectDelay = (IntPtr)processInfo.HCheckUIDelayWnd;
             processperfmonitor.statUpdate += DicIssueReports[processInfo.ProductName].PerfUIDataUpdate;
@@ -289,7 +289,7 @@ namespace SolneZo.Service
         public void AddAdditionalDataEx(string keyName, string value)
         {
             Console.WriteLine("AddAdditionalDataEx key: " + keyName + ", value: " + value);
-            additionalDataEx.Add(keyName, value);
+            additionalDataEx[keyName] = value;
         }
 
         public void NotifyEvent(string eventName, int timeStamp)

@@ -30,8 +30,8 @@ namespace elnevik.src.Comm
               {
                   var excuteSql = "select * from win32_operatingSystem";  //作用是构造SQL语句
                   var query = new SelectQuery(excuteSql);  //通过SQL语句来创建搜索条件  
-                  var searcher = new ManagementObjectSearcher(query);//实例化搜索器，给搜索器赋予搜索条件
-                  var manoc = searcher.Get();  //运行搜索
+                  using var searcher = new ManagementObjectSearcher(query);//实例化搜索器，给搜索器赋予搜索条件
+                  using var manoc = searcher.Get();  //运行搜索
                   foreach (ManagementObject o in manoc)
                   {
                       OsVer = new Version(($"{o["Version"]}"));

@@ -25,7 +25,7 @@ namespace SolneZo.src
 			uint processId = 0;
             try
             {
-                Process process = Process.GetProcessById(pid);
+                using Process process = Process.GetProcessById(pid);
                 processId = (uint)process.Id;
                 ptrProcessHwnd = process.Handle;
 
@@ -34,7 +34,7 @@ namespace SolneZo.src
                 {
                     //执行Dump
                     return MiniDumpWriteDump(ptrProcessHwnd, processId,
-                        dumpFile.SafeFileHandle, 0, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
+                        dumpFile.SafeFileHandle, (uint)dumpType, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
                 }
             }
             catch (Exception e)

@@ -89,6 +89,7 @@ namespace SolneZo.src
         public void Stop(bool normalExit)
         {
             PerfUpload.Stop();
+            SystemEvents.PowerModeChanged -= SystemEvents_PowerModeChanged;
             UploadAssemblers();
             if (_bReportAPM)
             {
@@ -310,8 +311,8 @@ namespace SolneZo.src
 
                     var response = await client.PostAsync(reportUploadUrl, formData);
 
-                    Console.WriteLine($"code={response.StatusCode}, content={response.Content}");
-                    LogHelper.Info(string.Format("send report result: code={0}, content={1}", response.StatusCode, response.Content.ToString()));
+                    Console.WriteLine($"code={response.StatusCode}, content={await response.Content.ReadAsStringAsync()}");
+                    LogHelper.Info(string.Format("send report result: code={0}, content={1}", response.StatusCode, await response.Content.ReadAsStringAsync()));
                 }
                 catch (System.Exception e)
                 {
@@ -338,7 +339,7 @@ namespace SolneZo.src
         {
             try
             {
-                reportData.additionalData.Add(keyName, value);
+                reportData.additionalData[keyName] = value;
             }
             catch (Exception e)
             {

@@ -70,7 +70,7 @@ namespace SolneZo.src
             {
                 reportData.heavyCpuCount++;
             }
-            if (perfData.memoryUsage > performanceMonitorData.heavyMemUsage * 1024 * 1024)
+            if (perfData.memoryUsage > performanceMonitorData.heavyMemUsage * 1024L * 1024)
             {
                 reportData.isHeavyMemory = 1;
                 reportData.Memory = perfData.memoryUsage / 1024 / 1024;

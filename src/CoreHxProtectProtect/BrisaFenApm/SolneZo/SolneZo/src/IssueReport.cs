@@ -311,8 +311,9 @@ namespace SolneZo.src
 
                     var response = await client.PostAsync(reportUploadUrl, formData);
 
-                    Console.WriteLine($"code={response.StatusCode}, content={await response.Content.ReadAsStringAsync()}");
-                    LogHelper.Info(string.Format("send report result: code={0}, content={1}", response.StatusCode, await response.Content.ReadAsStringAsync()));
+                    string content = await response.Content.ReadAsStringAsync();
+                    Console.WriteLine($"code={response.StatusCode}, content={content}");
+                    LogHelper.Info(string.Format("send report result: code={0}, content={1}", response.StatusCode, content));
                 }
                 catch (System.Exception e)
                 {

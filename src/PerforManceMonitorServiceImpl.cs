@@ -19,13 +19,13 @@ namespace SolneZo.src
             Running,
         };
         public SolneZo.Service.PerformanceService PerfService;
-        private System.Timers.Timer Upload { get; } = new System.Timers.Timer();
+        private System.Timers.Timer IdleExit { get; } = new System.Timers.Timer();
 
         public ProcessStatus Status;
         public PerforManceMonitorServiceImpl()
         {
             Status = ProcessStatus.Free;
-            Upload.Elapsed += (object sender, ElapsedEventArgs e) =>
+            IdleExit.Elapsed += (object sender, ElapsedEventArgs e) =>
             {
                 if (Status == ProcessStatus.Free)
                 {
@@ -33,8 +33,8 @@ namespace SolneZo.src
                     Environment.Exit(0);
                 }
             };
-            Upload.Interval = 30 * 1000;
-            Upload.Start();
+            IdleExit.Interval = 30 * 1000;
+            IdleExit.Start();
 
         }
         public Task AddAdditionalData(string keyName, string value, CancellationToken cancellationToken = default)

@@ -22,11 +22,11 @@ namespace SolneZo
                 return process_name;
             }
 
-            List<string> s = (from inst in new PerformanceCounterCategory("Process").GetInstanceNames()
-                              where inst.StartsWith(Path.GetFileNameWithoutExtension(process_name))
-                              select inst).ToArray().ToList();
+            List<string> instances = (from inst in new PerformanceCounterCategory("Process").GetInstanceNames()
+                                      where inst.StartsWith(Path.GetFileNameWithoutExtension(process_name))
+                                      select inst).ToList();
 
-            foreach (var inst in s)
+            foreach (var inst in instances)
             {
                 using (PerformanceCounter process_counter = new PerformanceCounter("Process", "ID process", inst, true))
                 {

@@ -125,16 +125,16 @@ namespace SolneZo.src
 
             string dt = DateTime.Now.ToString("yyyy_MMdd_HHmmss");
             var dumpFile = string.Format("{0}_{1}_mini.dmp", dt, issueType);
-            string dumpDir = path + @"/hung/" + dumpFile;
+            string dumpPath = path + @"/hung/" + dumpFile;
 
-            Global.EnsureDirectoryExist(dumpDir);
+            Global.EnsureDirectoryExist(dumpPath);
 
             try
             {
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
 
-                Dump.GeneateDump(performanceMonitorData.pid, Dump.DumpType.Minimal, dumpDir);
+                Dump.GeneateDump(performanceMonitorData.pid, Dump.DumpType.Minimal, dumpPath);
 
                 sw.Stop();
 

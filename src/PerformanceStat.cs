@@ -54,7 +54,7 @@ namespace SolneZo
         private PerformanceQuery cpuQuery { get; set; }
         private PerformanceQuery memQuery { get; set; }
         private PerformanceQuery handleQuery { get; set; }
-        private PerformanceQuery iOQuery { get; set; }
+        private PerformanceQuery ioQuery { get; set; }
 
         /// <summary>
         /// Get or set the process identifier.
@@ -74,7 +74,7 @@ namespace SolneZo
             cpuQuery = PerformanceCounterApi.CreateProcessCpuQuery(instanceName);
             memQuery = PerformanceCounterApi.CreateProcessPrivateBytesQuery(instanceName);
             handleQuery = PerformanceCounterApi.CreateProcessHandleCountQuery(instanceName);
-            iOQuery = PerformanceCounterApi.CreateProcessIOQuery(instanceName);
+            ioQuery = PerformanceCounterApi.CreateProcessIOQuery(instanceName);
         }
 
         public void UpdatePid() {
@@ -154,7 +154,7 @@ namespace SolneZo
         {
             try
             {
-                return iOQuery.GetNextUint32Value();
+                return ioQuery.GetNextUint32Value();
             }
             catch (System.Exception e)
             {

@@ -28,7 +28,7 @@ namespace elnevik.src.APM
         private Dictionary<string, uint> _SingleWebUrlCountDict = new Dictionary<string, uint>();
         private Dictionary<string, List<int>> _WebUrlTimeCostDict = new Dictionary<string, List<int>>();
         private Dictionary<string, uint> _SingleHttpUrlCountDict = new Dictionary<string, uint>();
-        private Dictionary<string, List<int>> _WebHttpTimeCostDict = new Dictionary<string, List<int>>();
+        private Dictionary<string, List<int>> _HttpUrlTimeCostDict = new Dictionary<string, List<int>>();
         private System.Timers.Timer _apmUploadTimer { get; } = new System.Timers.Timer();
 
         public APMDealPostLog()
@@ -190,7 +190,7 @@ namespace elnevik.src.APM
 
             lock (lockerHttpTimeCost)
             {
-                foreach (var item in _WebHttpTimeCostDict)
+                foreach (var item in _HttpUrlTimeCostDict)
                 {
                     BucketsMetric metric = new BucketsMetric
                     {
@@ -217,7 +217,7 @@ namespace elnevik.src.APM
                     }
                     AddMetric(metric);
                 }
-                _WebHttpTimeCostDict.Clear();
+                _HttpUrlTimeCostDict.Clear();
             }
         }
 
@@ -378,15 +378,15 @@ namespace elnevik.src.APM
             }
             lock (lockerHttpTimeCost)
             {
-                if (_WebHttpTimeCostDict.ContainsKey(url))
+                if (_HttpUrlTimeCostDict.ContainsKey(url))
                 {
-                    _WebHttpTimeCostDict[url].Add(nTimeCost);
+                    _HttpUrlTimeCostDict[url].Add(nTimeCost);
                 }
                 else
                 {
                     List<int> _list = new List<int>();
                     _list.Add(nTimeCost);
-                    _WebHttpTimeCostDict.Add(url, _list);
+                    _HttpUrlTimeCostDict.Add(url, _list);
                 }
             }
         }
@@ -694,14 +694,14 @@ namespace elnevik.src.APM
                             return;
                         }
 
-                        string strMailUrl = (string)apmLogData["mainUrl"];
-                        if (string.IsNullOrEmpty(strMailUrl))
+                        string strMainUrl = (string)apmLogData["mainUrl"];
+                        if (string.IsNullOrEmpty(strMainUrl))
                         {
                             return;
                         }
 
-                        string strExtractMailUrl = GetUrl(strMailUrl);
-                        apmLogData["extractMainUrl"] = strExtractMailUrl;
+                        string strExtractMainUrl = GetUrl(strMainUrl);
+                        apmLogData["extractMainUrl"] = strExtractMainUrl;
 
                         int nRet = -1;
                         if (!String.Equals(appId, "thshq-client-tyb"))

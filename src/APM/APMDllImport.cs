@@ -268,10 +268,10 @@ namespace elnevik.src.APM
         {
             try
             {
-                string appId = string.Empty;
+                string encodedData = string.Empty;
                 if (string.IsNullOrEmpty(strData))
                 {
-                    return appId;
+                    return encodedData;
                 }
 
                 int iBufferLen = strData.Length;
@@ -279,14 +279,14 @@ namespace elnevik.src.APM
                 int result = APMDllImport.BuildPerformanceData(strAppId, strData, pBuffer, ref iBufferLen);
                 if (result == 0)
                 {
-                    appId = Marshal.PtrToStringAnsi(pBuffer, iBufferLen);
+                    encodedData = Marshal.PtrToStringAnsi(pBuffer, iBufferLen);
                 }
                 else if (result == -2)
                 {
                     Marshal.FreeHGlobal(pBuffer);
                     pBuffer = Marshal.AllocHGlobal(iBufferLen);
                     result = APMDllImport.BuildPerformanceData(strAppId, strData, pBuffer, ref iBufferLen);
-                    appId = Marshal.PtrToStringAnsi(pBuffer, iBufferLen);
+                    encodedData = Marshal.PtrToStringAnsi(pBuffer, iBufferLen);
                 }
                 else
                 {
@@ -296,9 +296,9 @@ namespace elnevik.src.APM
                 Marshal.FreeHGlobal(pBuffer);
                 if (result != 0)
                 {
-                    appId = string.Empty;
+                    encodedData = string.Empty;
                 }
-                return appId;
+                return encodedData;
             }
             catch (Exception e)
             {

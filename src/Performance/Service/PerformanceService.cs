@@ -38,7 +38,7 @@ namespace SolneZo.Service
 		public ConcurrentDictionary<string,IssueReport> DicIssueReports { get; set; }=new ConcurrentDictionary<string, IssueReport>();
         public Dictionary<string, string> additionalDataEx { get; } = new Dictionary<string, string>();
         public ConcurrentDictionary<string, APMDealPostLog> _DicApmDeal { get; set; } = new ConcurrentDictionary<string, APMDealPostLog>();
-		public Dictionary<int,TypeDeletes> DicTypes { get; set; }=new Dictionary<int, TypeDeletes>();
+		public Dictionary<int,ClientExitType> DicTypes { get; set; }=new Dictionary<int, ClientExitType>();
 
         public PerformanceService()
         {
@@ -141,7 +141,7 @@ namespace SolneZo.Service
                 DelayExitCanCellToken.Cancel();
             }
 
-            var type = new TypeDeletes()
+            var type = new ClientExitType()
             {
                 _productName = processInfo.ProductName,
                 _normalExit = false
@@ -181,7 +181,7 @@ namespace SolneZo.Service
                 DelayExitCanCellToken.Cancel();
             }
 
-            var type = new TypeDeletes()
+            var type = new ClientExitType()
             {
                 _productName = processInfo.ProductName,
                 _normalExit = false

@@ -1,6 +1,6 @@
 namespace SolneZo.Service
 {
-    public class TypeDeletes
+    public class ClientExitType
     {
         public string _productName { get; set; }
         public bool _normalExit { get; set; }

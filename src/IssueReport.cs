@@ -76,13 +76,12 @@ namespace SolneZo.src
         {
             if (e.Mode == PowerModes.Resume)
             {
-                Action ignore = () =>
+                Task.Run(() =>
                 {
                     Thread.Sleep(3000);
 
                     _ = _assemblesMgr.GenBaseInfo();
-                };
-                Task.Run(ignore);
+                });
             }
         }
 
@@ -306,8 +305,7 @@ namespace SolneZo.src
                 formData.Add(fileStreamContent);
                 try
                 {
-                    var xxx = keyValues.Select(kvp => kvp.Key + "=" + kvp.Value);
-                    LogHelper.Info(string.Format("send report, url={0}, form={1}", reportUploadUrl, string.Join(",", xxx)));
+                    LogHelper.Info(string.Format("send report, url={0}, form={1}", reportUploadUrl, string.Join(",", keyValues.Select(kvp => kvp.Key + "=" + kvp.Value))));
 
                     var response = await client.PostAsync(reportUploadUrl, formData);
 

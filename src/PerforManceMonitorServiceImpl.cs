@@ -63,7 +63,6 @@ namespace SolneZo.src
                 var type = PerfService.DicTypes[(int)serverContext];
                 if(!type._normalExit)
                 {
-                    var productName = PerfService.DicTypes[(int)serverContext];
                     PerfService.StopMonitorPro(type._productName, false);
                 }
             }

@@ -63,8 +63,7 @@ namespace SolneZo
         ///</summary>
         public static PerformanceQuery CreateQuery(string category_name, string counter_name, string instance_name)
         {
-            PerformanceQuery v = new PerformanceQuery(new PerformanceCounter(category_name, counter_name, instance_name));
-            return v;
+            return new PerformanceQuery(new PerformanceCounter(category_name, counter_name, instance_name));
         }
 
         /// <summary>

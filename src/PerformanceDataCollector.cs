@@ -1,7 +1,6 @@
 using elnevik.src.Comm;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 
@@ -55,8 +54,7 @@ namespace SolneZo.src
 
         public void JudgeMonitorData(ProcessStatUpdateArgs perfData, ReportData reportData, string path)
         {
-            var status = perfData.processStatus;
-            switch (status)
+            switch (perfData.processStatus)
             {
                 case ProcessStatusType.Hung:
                     reportData.hungCount++;
@@ -131,14 +129,7 @@ namespace SolneZo.src
 
             try
             {
-                Stopwatch sw = new Stopwatch();
-                sw.Start();
-
                 Dump.GeneateDump(performanceMonitorData.pid, Dump.DumpType.Minimal, dumpPath);
-
-                sw.Stop();
-
-                var seconds = sw.ElapsedMilliseconds;
 
                 autoDumpCount++;
             }

@@ -72,12 +72,10 @@ namespace SolneZo
             return User32.IsHungAppWindow(hwndDetectDelay);
         }
 
-        private unsafe UInt32 GetUIDelay()
+        private UInt32 GetUIDelay()
         {
             Stopwatch sw = Stopwatch.StartNew();
-            int lpdwResult = 0;
-            IntPtr MyPtrLpdw = new IntPtr(&lpdwResult);
-            User32.SendMessageTimeout(hwndDetectDelay, winMessageUIDelay, IntPtr.Zero, IntPtr.Zero, User32.SendMessageTimeoutFlags.SMTO_NORMAL, 1000, out MyPtrLpdw);
+            User32.SendMessageTimeout(hwndDetectDelay, winMessageUIDelay, IntPtr.Zero, IntPtr.Zero, User32.SendMessageTimeoutFlags.SMTO_NORMAL, 1000, out _);
             sw.Stop();
             return (uint)sw.ElapsedMilliseconds;
         }

@@ -272,7 +272,7 @@ namespace elnevik.src.APM
                     a_ver_app = _productVersion,
                     d_os = winVersion.ToString(),
                     d_model = winVersion.ToString(),
-                    d_ver = $"{winVersion.ToString()}"
+                    d_ver = winVersion.ToString()
                 };
 
                 string value = JsonConvert.SerializeObject(info);

@@ -81,8 +81,7 @@ namespace elnevik.src.APM
         public async void InitMonitor()
         {
 
-            IntPtr szVar = APMDllImport.GetSDKVersion();
-            _strVersionSdk = Marshal.PtrToStringAnsi(szVar);
+            _strVersionSdk = Marshal.PtrToStringAnsi(APMDllImport.GetSDKVersion());
             _strMac = OsHelper.GetMacByNetworkInterface();
 
             await DownloadCustomConfig();
@@ -513,8 +512,7 @@ namespace elnevik.src.APM
                     List<object> list = new List<object>();
                     for (int i = 0; i < _logMetricsList.Count; i++)
                     {
-                        object obj = _logMetricsList[i];
-                        list.Add(obj);
+                        list.Add(_logMetricsList[i]);
                         if (i % 100 == 99 || i == _logMetricsList.Count - 1)
                         {
                             string unencrypted = JsonConvert.SerializeObject(list);

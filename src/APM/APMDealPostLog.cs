@@ -49,7 +49,7 @@ namespace elnevik.src.APM
             {
                 strTempName = "thshq-client-tyb";
             }
-            return String.Equals(_clientInfo.appId, strTempName); ;
+            return String.Equals(_clientInfo.appId, strTempName);
         }
         public async Task StopAndUpload()
         {
@@ -344,9 +344,7 @@ namespace elnevik.src.APM
                 }
                 else
                 {
-                    List<int> _list = new List<int>();
-                    _list.Add(nTimeCost);
-                    _WebUrlTimeCostDict.Add(url, _list);
+                    _WebUrlTimeCostDict.Add(url, new List<int> { nTimeCost });
                 }
             }
         }
@@ -384,9 +382,7 @@ namespace elnevik.src.APM
                 }
                 else
                 {
-                    List<int> _list = new List<int>();
-                    _list.Add(nTimeCost);
-                    _HttpUrlTimeCostDict.Add(url, _list);
+                    _HttpUrlTimeCostDict.Add(url, new List<int> { nTimeCost });
                 }
             }
         }
@@ -437,8 +433,7 @@ namespace elnevik.src.APM
             {
                 strTempUrl = strUrl.Substring(nPos + 2);
 
-                int nEnd = -1;
-                nEnd = strTempUrl.IndexOf('/');
+                int nEnd = strTempUrl.IndexOf('/');
                 if (nEnd != -1)
                 {
                     strTempUrl = strTempUrl.Substring(0, nEnd);
@@ -567,8 +562,7 @@ namespace elnevik.src.APM
 
                         if (apmLogData.ContainsKey("first"))
                         {
-                            string _temp = "first_" + strUrl;
-                            AddWebUrlTimeCost(_temp, (int)nLoadPageTime);
+                            AddWebUrlTimeCost("first_" + strUrl, (int)nLoadPageTime);
                         }
 
                         if (nLoadPageTime > 3000)

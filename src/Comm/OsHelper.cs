@@ -34,7 +34,7 @@ namespace elnevik.src.Comm
                   using var manoc = searcher.Get();  //运行搜索
                   foreach (ManagementObject o in manoc)
                   {
-                      OsVer = new Version(($"{o["Version"]}"));
+                      OsVer = new Version($"{o["Version"]}");
                   }
               }
 	      }
@@ -114,7 +114,7 @@ namespace elnevik.src.Comm
                 {
                     string mac = BitConverter.ToString(allNetworkInterfaces[i].GetPhysicalAddress().GetAddressBytes());
                     _macMd5 = ComputeMd5Hash(mac);
-                    return ComputeMd5Hash(mac);
+                    return _macMd5;
                 }
             }
             catch (Exception)

@@ -149,8 +149,7 @@ namespace SolneZo.Service
             DicTypes[nCreateCount++] = type;
 
 
-            bool bExist = DicMonitors.ContainsKey(processInfo.ProductName);
-            if (bExist)
+            if (DicMonitors.ContainsKey(processInfo.ProductName))
             {
                 
                 var lastMonitor = DicMonitors[processInfo.ProductName];
@@ -165,7 +164,7 @@ namespace SolneZo.Service
 
             DicMonitors[processInfo.ProductName] = processperfmonitor;
             processperfmonitor.monitoredProcessUIThreadID = processInfo.MainUIThreadId;
-            processperfmonitor.hwndDetectDelay = (IntPtr)processInfo.HCheckUIDelayWnd;
+            processperfmonitor.hwndDetectDelay = processInfo.HCheckUIDelayWnd;
             processperfmonitor.statUpdate += DicIssueReports[processInfo.ProductName].PerfUIDataUpdate;
             processperfmonitor._bReportAPM = true;
             processperfmonitor.Start();
@@ -189,8 +188,7 @@ namespace SolneZo.Service
             DicTypes[nCreateCount++] = type;
 
 
-            bool bExist = DicMonitors.ContainsKey(processInfo.ProductName);
-            if (bExist)
+            if (DicMonitors.ContainsKey(processInfo.ProductName))
             {
                 
                 var lastMonitor = DicMonitors[processInfo.ProductName];
@@ -205,7 +203,7 @@ namespace SolneZo.Service
 
             DicMonitors[processInfo.ProductName] = processperfmonitor;
             processperfmonitor.monitoredProcessUIThreadID = processInfo.MainUIThreadId;
-            processperfmonitor.hwndDetectDelay = (IntPtr)processInfo.HCheckUIDelayWnd;
+            processperfmonitor.hwndDetectDelay = processInfo.HCheckUIDelayWnd;
             processperfmonitor.statUpdate += DicIssueReports[processInfo.ProductName].PerfUIDataUpdate;
             processperfmonitor.Start();
         }
@@ -320,9 +318,7 @@ namespace SolneZo.Service
             if (DicMonitors.ContainsKey(productName))
             {
                 DicMonitors[productName].Stop();
-                ProcessPerformanceMonitor temonitor;
-                var isRemove = DicMonitors.TryRemove(productName, out temonitor);
-                if (isRemove)
+                if (DicMonitors.TryRemove(productName, out _))
                 {
                     Console.WriteLine("DicMonitors remove the success key: " + productName);
                 }
@@ -334,9 +330,7 @@ namespace SolneZo.Service
             if (DicIssueReports.ContainsKey(productName))
             {
                 DicIssueReports[productName].Stop(normalExit);
-                IssueReport teIssueReport;
-                var isRemove = DicIssueReports.TryRemove(productName, out teIssueReport);
-                if (isRemove)
+                if (DicIssueReports.TryRemove(productName, out _))
                 {
                     Console.WriteLine("DicIssueReports remove the success key: " + productName);
                 }

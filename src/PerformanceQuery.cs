@@ -50,7 +50,7 @@ namespace SolneZo
         {
             DateTime now = DateTime.UtcNow;
             DateTime d1 = new DateTime(1970, 1, 1, 0, 0, 0);
-            return (now.Ticks - d1.Ticks) / 10000;
+            return (now.Ticks - d1.Ticks) / TimeSpan.TicksPerMillisecond;
         }
     }
 }

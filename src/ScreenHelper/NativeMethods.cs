@@ -11,7 +11,7 @@ namespace ScreenHelper
     {
         public static HandleRef NullHandleRef = new HandleRef(null, IntPtr.Zero);
         public delegate bool MonitorEnumProc(IntPtr monitor, IntPtr hdc, IntPtr lprcMonitor, IntPtr lParam);
-        [DllImport("user32.dll", EntryPoint = "EnumDisplayMonitors", ExactSpelling = true)]
+        [DllImport(ExternDll.User32, EntryPoint = "EnumDisplayMonitors", ExactSpelling = true)]
         public static extern bool EnumDisplayMonitors(HandleRef hdc, COMRECT rcClip, MonitorEnumProc lpfnEnum, IntPtr dwData);
 
 

@@ -208,14 +208,14 @@ namespace elnevik.src.APM
         {
             try
             {
-                var str1 = await HttpHelper.GetClient().GetStringAsync(url).ConfigureAwait(false);
-                var err = APMDllImport.SetReportSwitch(str1);
+                var str = await HttpHelper.GetClient().GetStringAsync(url).ConfigureAwait(false);
+                var err = APMDllImport.SetReportSwitch(str);
                 if (err != 0)
                 {
                     LogHelper.Error($"SetReportSwitch Error: {err}");
                 }
                 
-                ApmSwitchData data = JsonConvert.DeserializeObject<ApmSwitchData>(str1);
+                ApmSwitchData data = JsonConvert.DeserializeObject<ApmSwitchData>(str);
                 SetSwitch(data);
             }
             catch (Exception e)
@@ -243,8 +243,8 @@ namespace elnevik.src.APM
                 {
                     string sdk_version = Marshal.PtrToStringAnsi(APMDllImport.GetSDKVersion());
                     string mac = OsHelper.GetMacByNetworkInterface();
-                    string url2 = _apmUrl + "get_threshold_config?app_id=" + _app_id + "&a_ver_app=" + _productVersion + "&s_ver=" + sdk_version + "&d_uuid=" + mac;
-                    GetAndSetConfig(url2);
+                    string url = _apmUrl + "get_threshold_config?app_id=" + _app_id + "&a_ver_app=" + _productVersion + "&s_ver=" + sdk_version + "&d_uuid=" + mac;
+                    GetAndSetConfig(url);
                 }
                 int val = data.data.gather_switch & 0x1;
                 _bBaseSwitch = Convert.ToBoolean(val);
@@ -314,10 +314,10 @@ namespace elnevik.src.APM
 
             using (var content = new StringContent(str))
             {
-                string url1 = _apmUrl + $"perf_metric";
+                string url = _apmUrl + "perf_metric";
                 try
                 {
-                    var result = await HttpHelper.GetClient().PostAsync(url1, content).ConfigureAwait(false);
+                    var result = await HttpHelper.GetClient().PostAsync(url, content).ConfigureAwait(false);
                     if (!result.IsSuccessStatusCode)
                     {
                         LogHelper.Error($"上传性能数据失败， code= {result.StatusCode}; content={await result.Content.ReadAsStringAsync().ConfigureAwait(false)}");
@@ -334,10 +334,10 @@ namespace elnevik.src.APM
         {
             using (var content = new StringContent(str))
             {
-                string url1 = _apmUrl + $"base_info";
+                string url = _apmUrl + "base_info";
                 try
                 {
-                    var result = await HttpHelper.GetClient().PostAsync(url1, content).ConfigureAwait(false);
+                    var result = await HttpHelper.GetClient().PostAsync(url, content).ConfigureAwait(false);
                     if (!result.IsSuccessStatusCode)
                     {
                         LogHelper.Error($"上传基础信息失败， code= {result.StatusCode}; content={await result.Content.ReadAsStringAsync().ConfigureAwait(false)}");

@@ -277,16 +277,16 @@ namespace elnevik.src.APM
 
                 if (String.Equals(_clientInfo.appId, "thshq-client-tyb"))
                 {
-                    string[] _temp = _clientInfo.productVersion.Split('.');
-                    if (_temp.Length != 4)
+                    string[] _versionParts = _clientInfo.productVersion.Split('.');
+                    if (_versionParts.Length != 4)
                     {
                         LogHelper.Error("productVersion error appId=" + _clientInfo.appId + " , productVersion=" + _clientInfo.productVersion);
                         return;
                     }
-                    ProductVersion1 = _temp[0];
-                    ProductVersion2 = _temp[1];
-                    ProductVersion3 = _temp[2];
-                    ProductVersion4 = _temp[3];
+                    ProductVersion1 = _versionParts[0];
+                    ProductVersion2 = _versionParts[1];
+                    ProductVersion3 = _versionParts[2];
+                    ProductVersion4 = _versionParts[3];
                 }
 
                 clientInfo.Remove("appID");

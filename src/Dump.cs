@@ -21,19 +21,19 @@ namespace SolneZo.src
 		{
 			//获取目标程序的进程Id、进程句柄
 
-			IntPtr ptrProcessHwnd = IntPtr.Zero;
+			IntPtr ptrProcessHandle = IntPtr.Zero;
 			uint processId = 0;
             try
             {
                 using Process process = Process.GetProcessById(pid);
                 processId = (uint)process.Id;
-                ptrProcessHwnd = process.Handle;
+                ptrProcessHandle = process.Handle;
 
                 //打开Dump文件，以便写入
                 using (var dumpFile = new FileStream(dumpFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.Write))
                 {
                     //执行Dump
-                    return MiniDumpWriteDump(ptrProcessHwnd, processId,
+                    return MiniDumpWriteDump(ptrProcessHandle, processId,
                         dumpFile.SafeFileHandle, (uint)dumpType, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
                 }
             }
